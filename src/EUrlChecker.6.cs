@@ -1,0 +1,1040 @@
+using System.Collections;
+using System.ComponentModel;
+
+namespace UrlChecker
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Windows.Forms;
+    using System.Net;
+    using System.Xml;
+    using System.Data;
+    using System.Diagnostics;
+    using System.Text;
+    using System.Xml.Xsl;
+    using System.Xml.XPath;
+    using System.Net.Mail;
+    using System.Text.RegularExpressions;
+    using Infragistics.Win.UltraWinGrid;
+    using Infragistics.Win.UltraWinTabControl;
+    using Infragistics.Win.UltraWinToolbars;
+    using Microsoft.Win32;
+    using Infragistics.Win.Misc;
+    using iTextSharp.text;
+    using iTextSharp.text.pdf;
+    using Infragistics.Win.UltraWinStatusBar;
+
+    public partial class EUrlChecker : System.Windows.Forms.Form
+    {
+        void EmailSaveAsTextFile_old(string filepath)
+        {
+            XslTransform xsltransform = new XslTransform();
+            XmlDocument XMLdoc = null;
+            try
+            {
+                string emailReportPath = filepath;
+
+                    xsltransform.Load(Application.StartupPath + "\\gettext.xsl");
+                    XMLdoc = new XmlDocument();
+                    XMLdoc.LoadXml(dsResult.GetXml());                   
+                    
+
+                    XPathNavigator nav = XMLdoc.CreateNavigator();
+                    DateTime datevalue = DateTime.Now;
+                    string filname = "TextReport.txt";
+
+
+                   string financebar = filepath + "\\" + filname;            
+
+                   using (FileStream fs = new FileStream(financebar, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                    {
+                        xsltransform.Transform(nav, null, fs);
+                        fs.Flush();
+                        fs.Close();
+                        fs.Dispose();
+                    }
+            }
+            catch (XsltException ex)
+            {
+                strError = ex.Message;
+            }
+            finally
+            {
+                if (xsltransform != null)
+                {
+                    xsltransform = null;
+                }
+                if (XMLdoc != null)
+                {
+                    XMLdoc = null;
+                }
+            }
+        }
+
+        void EmailSaveAsTextFile(string filepath)
+        {
+            try
+            {                
+                string filname = "TextReport.txt";
+                string financebar = filepath + "\\" + filname;
+               StringBuilder sb = new StringBuilder();               
+                sb.Append("Welmetix.com URL Checker 3.0");
+                sb.Append(System.Environment.NewLine);
+                sb.Append(System.Environment.NewLine);
+
+                sb.Append("Sno*");
+                sb.Append("URL*");
+                sb.Append("Status Code*");
+                sb.Append("Status*");
+                sb.Append("Last Run Time");
+                sb.Append(System.Environment.NewLine);
+                sb.Append(System.Environment.NewLine);
+
+                DataTable mainTable = new DataTable();
+                mainTable = urlResultData.Clone();
+                mainTable = urlResultData;
+                foreach (DataRow row in mainTable.Rows)
+                {
+                    foreach (DataColumn column in mainTable.Columns)
+                    {
+                        if (row[column].ToString() != "" && column.ColumnName != "USERNAME" && column.ColumnName != "PASSWORD" && column.ColumnName != "DOMAIN" && column.ColumnName != "AUTH")
+                        {
+                            sb.Append(row[column].ToString() + " ");
+                        }                        
+                    }
+                    sb.Append(System.Environment.NewLine);
+                    sb.Append(System.Environment.NewLine);
+                }
+                using (StreamWriter outfile = new StreamWriter(financebar))
+                {                    
+                    outfile.Write(sb.ToString());
+                }
+              }
+              catch (Exception ex)
+              {
+                  WriteToActivityConsole("Save email report", "Could not save TEXT email report");
+                  EUrlChecker.WriteToErrorFile(ex.ToString());
+              }
+              finally
+              { }
+        }
+        void EmailSaveAsXML(string filepath)
+        {
+            try
+            {
+                DateTime datevalue = DateTime.Now;
+                string filname = "XmlReport.xml";
+                string financebar = filepath + "\\" + filname;
+                DataTable mainTable = new DataTable();
+                mainTable = urlResultData;
+                using (FileStream fs = new FileStream(financebar, FileMode.OpenOrCreate))
+                {
+                    StreamWriter hw = new StreamWriter(fs);
+                    hw.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
+                    hw.WriteLine("<Reports>");
+                    
+                    hw.WriteLine("<URL>" + url + "</URL>");
+                    string starttag;
+                    foreach (DataRow row in mainTable.Rows)
+                    {
+                        hw.WriteLine("<" + mainTable.TableName + ">");
+                        foreach (DataColumn column in mainTable.Columns)
+                        {
+                            if (column.ColumnName != "USERNAME" && column.ColumnName != "PASSWORD" && column.ColumnName != "DOMAIN" && column.ColumnName != "AUTH")
+                            {
+                                starttag = "<" + column.ColumnName + "/>";
+                                if (row[column].ToString() != "")
+                                {
+                                    if (column.ColumnName == "URL")
+                                    {
+                                        starttag = "<" + column.ColumnName + "><![CDATA[" + row[column].ToString() + "]]></" + column.ColumnName + ">";
+                                    }
+                                    else
+                                    {
+                                        starttag = "<" + column.ColumnName + ">" + row[column].ToString() + "</" + column.ColumnName + ">";
+                                    }
+                                }
+                                hw.WriteLine(starttag);
+                            }
+                        }
+                        hw.WriteLine("</" + mainTable.TableName + ">");
+                    }
+                    hw.WriteLine("</Reports>");
+                    hw.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteToActivityConsole("Save email report", "Could not save XML email report");
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+            finally
+            {
+            }
+        }
+        public void EmailSaveAsPDF(string filepath)
+        {
+            try
+            {
+                RegistryKey hklm = Microsoft.Win32.Registry.LocalMachine;
+                RegistryKey software = hklm.OpenSubKey("Software");
+                    RegistryKey adobekey = software.OpenSubKey("Adobe");
+                    if (adobekey != null)
+                    {
+                        RegistryKey acrobatkey = adobekey.OpenSubKey("Acrobat Reader");
+                        if (acrobatkey != null)
+                        {
+                            string title = "PDF Report";
+
+                            string pdfname = "\\PdfReport.pdf";
+
+
+                            string financebar = filepath + pdfname;                            
+                          
+                            
+
+                            Document document = new Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
+                            PdfWriter.GetInstance(document, new FileStream(financebar, FileMode.Create));
+                            document.AddTitle(title);
+                            document.AddSubject("Table of " + title);
+                            document.AddCreator("This Application");
+                            document.AddAuthor("Me");
+                            document.Open();
+                            DataTable mainTable = new DataTable();
+
+                            if (ugResultTeller.DataSource is System.Data.DataTable)
+                            {
+                                mainTable = (DataTable)ugResultTeller.DataSource;
+                            }
+                            else
+                            {
+                                mainTable = ((DataSet)ugResultTeller.DataSource).Tables[0];
+                            }
+                            CreatePages(document, mainTable);
+                            document.Close();
+
+                        }
+                        else
+                        {
+                            WriteToActivityConsole("Could not save PDF email report", "Please install Adobe Reader to save report as PDF");
+                        }
+                    }
+                    else
+                    {
+                        WriteToActivityConsole("Could not save PDF email report", "Please install Adobe Reader to save report as PDF");
+                    }
+            }
+            catch (Exception ex)
+            {
+                WriteToActivityConsole("Save email report", "Could not save HTML email report");
+
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+            finally
+            { }
+        }
+
+        void SaveProfileTextFile(string filepath)
+        {
+            try
+            {
+                string profilename = "LoadedURLs.txt";
+                string profilepath = filepath + "\\" + profilename;
+                if (!File.Exists(profilepath))
+                {
+                    using (FileStream fs = new FileStream(profilepath, FileMode.Create))
+                    {
+
+                    }
+                }
+
+                StringBuilder sb = new StringBuilder();
+                sb.Append(System.Environment.NewLine);
+                sb.Append(System.Environment.NewLine);
+                sb.Append(System.Environment.NewLine);
+
+                DataTable mainTable = new DataTable();
+                mainTable = urlResultData.Clone();
+                mainTable = urlResultData;
+                foreach (DataRow row in mainTable.Rows)
+                {
+                    foreach (DataColumn column in mainTable.Columns)
+                    {
+                        if (column.ColumnName != "PASSWORD")
+                        {                             
+                            sb.Append(row[column].ToString() + "***");
+                        }
+                        else
+                        {
+                            if (!string.IsNullOrEmpty(row[column].ToString()))
+                            {
+                                byte[] byt = System.Text.Encoding.ASCII.GetBytes(row[column].ToString());
+                                string encrpt = System.Convert.ToBase64String(byt);
+                                sb.Append(encrpt + "***");
+                            }
+                            else
+                            {
+                                sb.Append(row[column].ToString() + "***");
+                            }
+                        }   
+                   
+                    }
+                    sb.Append(System.Environment.NewLine);
+                    sb.Append(System.Environment.NewLine);
+                }
+                using (StreamWriter outfile = new StreamWriter(profilepath))
+                {                    
+                    outfile.Write("");
+                }
+                using (StreamWriter outfile = new StreamWriter(profilepath))
+                {
+                    outfile.Write(sb.ToString());
+                }
+              }
+              catch (Exception ex)
+              {
+                  EUrlChecker.WriteToErrorFile(ex.ToString());
+              }
+              finally
+              { }
+        }
+
+        void sendemail()
+        {
+            MailMessage mymsg = new MailMessage();
+            try
+            {
+                string loadurlcheckerreportpath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\URLChecker Reports\\EmailReports";
+                //// Delete the directory contents and recreae it.
+
+                if (Directory.Exists(loadurlcheckerreportpath))
+                {
+                    Directory.Delete(loadurlcheckerreportpath, true);
+                    Directory.CreateDirectory(loadurlcheckerreportpath);
+                }
+                else
+                {
+                    Directory.CreateDirectory(loadurlcheckerreportpath);
+                }
+
+
+                string toemailid;
+                string fromemailid;
+                string password;
+                string smtp;
+                string htmlreportpath;
+                string xmlreportpath;
+                string textreportpath;
+                string pdfreportpath;
+                string reportformat;
+                string XMLreport;
+                string HTMLreport;
+                string pdfreport;
+                string sendemailreport;
+
+                string myProfilePath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+
+                string filename = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "Options.xml";
+                XmlDocument doc = new XmlDocument();
+                doc.Load(filename);
+                //// sendemailreport
+                XmlNode nsendemailreport = doc.SelectSingleNode("/Options/enableemail");
+                sendemailreport = nsendemailreport.InnerText;
+
+
+                XmlNode negativereportformat = doc.SelectSingleNode("/Options/emailsavetext");
+                reportformat = negativereportformat.InnerText;
+
+
+                XmlNode econnectionoffreportformat = doc.SelectSingleNode("/Options/emailsavexml");
+                XMLreport = econnectionoffreportformat.InnerText;
+
+
+                XmlNode ereportformat = doc.SelectSingleNode("/Options/emailsavehtml");
+                HTMLreport = ereportformat.InnerText;
+
+                XmlNode connectionoffreportformat = doc.SelectSingleNode("/Options/emailsavepdf");
+                pdfreport = connectionoffreportformat.InnerText;
+
+
+                XmlNode toemailIdnode = doc.SelectSingleNode("/Options/toemailid");
+
+                toemailid = toemailIdnode.InnerText;
+                
+                XmlNode fromemailIdnode = doc.SelectSingleNode("/Options/fromemailid");
+
+                fromemailid = fromemailIdnode.InnerText;
+
+
+                XmlNode passwordnode = doc.SelectSingleNode("/Options/password");
+
+                password = passwordnode.InnerText;
+
+                XmlNode smtpnode = doc.SelectSingleNode("/Options/server");
+
+                smtp = smtpnode.InnerText;
+                
+
+                if (sendemailreport.ToLower() == "true")
+                {
+                    //// Base64 Decoder    
+                    byte[] decrPwd = System.Convert.FromBase64String(password);
+                    string decryptpassword = System.Text.Encoding.ASCII.GetString(decrPwd);
+
+                    //// Base64 Decoder 
+                    byte[] decrmailid = System.Convert.FromBase64String(toemailid);
+                    string decrypttomailid = System.Text.Encoding.ASCII.GetString(decrmailid);
+
+
+                    //// Base64 Decoder 
+                    byte[] decrfrommailid = System.Convert.FromBase64String(fromemailid);
+                    string decryptfrommailid = System.Text.Encoding.ASCII.GetString(decrfrommailid);
+
+
+                    decryptfrommailid = decryptfrommailid + "@" + smtp;
+                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "EmailSettings.xml";
+
+                    XmlDocument emailsettingfiledoc = new XmlDocument();
+                    emailsettingfiledoc.Load(emailsettingfilepath);
+
+                    int indexvalue = decryptfrommailid.LastIndexOf('@');
+                    string emailsmtpdomainname = decryptfrommailid.Substring(indexvalue + 1);
+
+                    smtp = "mail.gmail.com";
+
+                    XmlNodeList nodes;
+                    string smtpname;
+
+                    nodes = emailsettingfiledoc.SelectNodes("/options/smtpsetting");
+                    foreach (XmlNode smtpsettingnode in nodes)
+                    {
+                        smtpname = smtpsettingnode["smtpname"].InnerText;
+                        if (smtpname == emailsmtpdomainname)
+                        {
+                            smtp = smtpsettingnode["smtpserver"].InnerText;
+                        }
+                    }
+
+                    string strRegex = @"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[" +
+                @"[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$";
+
+                    Regex re = new Regex(strRegex);
+
+                    ArrayList toemails = new ArrayList();
+
+                    string[] personemails = decrypttomailid.Split(';', ',');
+
+
+
+                    int emailcunt = 0;
+                    foreach (string email in personemails)
+                    {
+                        if (emailcunt < 5)
+                        {
+                            if (re.IsMatch(email))
+                            {
+                                toemails.Add(email);
+                                emailcunt++;
+                            }
+                        }
+                    }
+
+
+                    mymsg.From = new MailAddress(decryptfrommailid);
+
+                    for (int i = 0; i < toemails.Count; i++)
+                    {
+                        mymsg.To.Add(toemails[i].ToString());
+                    }
+
+
+
+
+                    mymsg.Subject = "Welmetix.com URLChecker 3.0 Reports";
+                    mymsg.IsBodyHtml = true;
+                    mymsg.Body = "<html><head></head><body><table width='100%'>";
+                    mymsg.Body += "<tr><td colspan='2'>Welmetix.com URLChecker 3.0 Reports</td></tr>";
+                    mymsg.Body += "<tr><td><table>";
+                    mymsg.Body = mymsg.Body + "<tr><td style='width:20%' ><b>Report Run on :</b></td><td align='left'>" + rundate + "</td></tr>";
+                    mymsg.Body = mymsg.Body + "<tr><td style='width:20%' ><b>Report run time :</b></td><td align='left'>" + runtime + "</td></tr>";
+                    mymsg.Body += "</table></td></tr>";
+                    mymsg.Body += "</table></body></html>";
+
+                    htmlreportpath = loadurlcheckerreportpath + "\\HtmlReport.html";
+                    xmlreportpath = loadurlcheckerreportpath + "\\XmlReport.xml";
+                    textreportpath = loadurlcheckerreportpath + "\\TextReport.txt";
+                    pdfreportpath = loadurlcheckerreportpath + "\\PdfReport.pdf";
+
+
+
+                    Attachment attachfile;
+
+                    if (reportformat.ToLower() == "true")
+                    {
+                        EmailSaveAsTextFile(loadurlcheckerreportpath);
+                        if (System.IO.File.Exists(textreportpath))
+                        {
+                            attachfile = new Attachment(textreportpath);
+                            mymsg.Attachments.Add(attachfile);
+                        }
+
+                    }
+                    if (XMLreport.ToLower() == "true")
+                    {
+                        EmailSaveAsXML(loadurlcheckerreportpath);
+                        if (System.IO.File.Exists(xmlreportpath))
+                        {
+                            attachfile = new Attachment(xmlreportpath);
+                            mymsg.Attachments.Add(attachfile);
+                        }
+
+                    }
+                    if (HTMLreport.ToLower() == "true")
+                    {
+                        EmailSaveAsHTML(loadurlcheckerreportpath);
+                        if (System.IO.File.Exists(htmlreportpath))
+                        {
+                            attachfile = new Attachment(htmlreportpath);
+                            mymsg.Attachments.Add(attachfile);
+                        }
+
+                    }
+                    if (pdfreport.ToLower() == "true")
+                    {
+                        EmailSaveAsPDF(loadurlcheckerreportpath);
+                        if (System.IO.File.Exists(pdfreportpath))
+                        {
+                            attachfile = new Attachment(pdfreportpath);
+                            mymsg.Attachments.Add(attachfile);
+                        }
+
+                    }
+                    SmtpClient mysmtp = new SmtpClient
+                    {
+                        Host = smtp,
+                        Port = 587,
+                        EnableSsl = true,
+
+                        UseDefaultCredentials = false,
+                        Credentials = new NetworkCredential(decryptfrommailid, decryptpassword)
+                    };
+                     mysmtp.Send(mymsg);
+
+                    mymsg.Attachments.Dispose();
+
+                    WriteToActivityConsole("Sent Email Report", "Email Report has been sent to: " + mymsg.To.ToString());
+                }
+            }
+            catch (Exception ex)
+            {  
+                
+                    WriteToActivityConsole("Error in sending mail", "Could not send mail");
+                    EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+
+            finally
+            {
+                mymsg.Attachments.Dispose();
+                mymsg.Dispose();
+
+            }
+        }
+
+        void sendalerts(string Url, string status, string error, string time, string msg)
+        {
+            MailMessage mymsg = new MailMessage();
+            try
+            {                
+               
+
+                string toemailid;
+                string fromemailid;
+                string password;
+                string smtp;
+                string sentemailalerts;
+                
+                string myProfilePath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+
+                string filename = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "Options.xml";
+                XmlDocument doc = new XmlDocument();
+                doc.Load(filename);
+                XmlNode nsentemailalerts = doc.SelectSingleNode("/Options/enablealert");
+                sentemailalerts = nsentemailalerts.InnerText;
+
+                XmlNode negativereportformat = doc.SelectSingleNode("/Options/emailsavetext");
+                negativereportformat.InnerText.ToString();
+
+
+                XmlNode econnectionoffreportformat = doc.SelectSingleNode("/Options/emailsavexml");
+                econnectionoffreportformat.InnerText.ToString();
+
+                XmlNode ereportformat = doc.SelectSingleNode("/Options/emailsavehtml");
+                ereportformat.InnerText.ToString();
+
+
+
+                XmlNode toemailIdnode = doc.SelectSingleNode("/Options/toemailid");
+
+                toemailid = toemailIdnode.InnerText;
+
+                XmlNode fromemailIdnode = doc.SelectSingleNode("/Options/fromemailid");
+
+                fromemailid = fromemailIdnode.InnerText;
+
+
+                XmlNode passwordnode = doc.SelectSingleNode("/Options/password");
+
+                password = passwordnode.InnerText;
+
+                XmlNode smtpnode = doc.SelectSingleNode("/Options/server");
+
+                smtp = smtpnode.InnerText;
+
+                if (sentemailalerts.ToLower() == "true")
+                {
+                    //// Base64 Decoder    
+                    byte[] decrPwd = System.Convert.FromBase64String(password);
+                    string decryptpassword = System.Text.Encoding.ASCII.GetString(decrPwd);
+
+                    //// Base64 Decoder 
+                    byte[] decrmailid = System.Convert.FromBase64String(toemailid);
+                    string decrypttomailid = System.Text.Encoding.ASCII.GetString(decrmailid);
+
+
+                    //// Base64 Decoder 
+                    byte[] decrfrommailid = System.Convert.FromBase64String(fromemailid);
+                    string decryptfrommailid = System.Text.Encoding.ASCII.GetString(decrfrommailid);
+
+                    decryptfrommailid = decryptfrommailid + "@" + smtp;
+
+
+                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "EmailSettings.xml";
+
+                    XmlDocument emailsettingfiledoc = new XmlDocument();
+                    emailsettingfiledoc.Load(emailsettingfilepath);
+
+                    int indexvalue = decryptfrommailid.LastIndexOf('@');
+                    string emailsmtpdomainname = decryptfrommailid.Substring(indexvalue+1);
+                    
+                    smtp = "mail.gmail.com";
+
+                    XmlNodeList nodes;
+                    string smtpname;
+
+                    nodes = emailsettingfiledoc.SelectNodes("/options/smtpsetting");
+                    foreach (XmlNode smtpsettingnode in nodes)
+                    {
+                        smtpname = smtpsettingnode["smtpname"].InnerText;
+                        if (smtpname == emailsmtpdomainname)
+                        {
+                           smtp = smtpsettingnode["smtpserver"].InnerText;
+                        }
+                    }
+
+
+
+                    string strRegex = @"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[" +
+                        @"[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$";
+
+                    Regex re = new Regex(strRegex);
+
+                    ArrayList toemails = new ArrayList();
+
+                    string[] personemails = decrypttomailid.Split(';', ',');
+
+                    int emailcunt = 0;
+                    foreach (string email in personemails)
+                    {
+                        if (emailcunt < 5)
+                        {
+                            if (re.IsMatch(email))
+                            {
+                                toemails.Add(email);
+                                emailcunt++;
+                            }
+                        }
+                    }
+
+
+                    mymsg.From = new MailAddress(decryptfrommailid);
+
+                    for (int i = 0; i < toemails.Count; i++)
+                    {
+                        mymsg.To.Add(toemails[i].ToString());
+                    }
+                    if (status == "500")
+                    {
+                        msg = "Server Error";
+                    }
+
+                    mymsg.Subject = "Site Down - " + Url;
+                    if (status == "200")
+                    {
+                        mymsg.Subject = "Site Up - " + Url;
+                    }
+                    mymsg.IsBodyHtml = true;
+                    mymsg.Body = "<html><head></head><body><table width='100%'>";
+                    mymsg.Body += "<tr bgcolor='#D8D8D8'><td colspan='2'>This is an auto generated e-mail triggered because of the following entities being monitored : </td></tr>";
+                    mymsg.Body += "<tr><td colspan='2'>&nbsp;<br/></td></tr>";
+
+                    mymsg.Body += "<tr><td colspan='2'><table>";
+                    mymsg.Body = mymsg.Body + "<tr><td style='width:20%' bgcolor='#D8D8D8' >URL:</td><td style='width:80%'>" + Url + "</td></tr>";
+                    mymsg.Body = mymsg.Body + "<tr><td style='width:20%' bgcolor='#D8D8D8'>Satus:</td><td style='width:80%'>" + status + "( " + msg + ")</td></tr>";
+                    mymsg.Body = mymsg.Body + "<tr><td style='width:20%' bgcolor='#D8D8D8'>Run Time:</td><td style='width:80%'>" + time + "</td></tr>";
+                    mymsg.Body += "</table></td></tr>";
+                    mymsg.Body += "<tr><td colspan='2'>&nbsp;<br/></td></tr>";
+
+
+                    mymsg.Body += "<tr bgcolor='#D8D8D8'><td colspan='2'>Root Cause</td></tr>";
+                    mymsg.Body = mymsg.Body + "<tr><td colspan='2'>" + error + "</td></tr>";
+                    mymsg.Body += "<tr><td colspan='2'>&nbsp;<br/></td></tr>";
+
+
+                    mymsg.Body += "<tr bgcolor='#D8D8D8'><td colspan='2'>Additional information</td></tr>";
+                    mymsg.Body += "<tr><td colspan='2'>This is an auto generated email.</td></tr>";
+                    mymsg.Body += "<tr><td colspan='2'>&nbsp;<br/></td></tr>";
+
+
+                    mymsg.Body += "<tr><td width='50%'></td><td align='right'><span>Reported By:</span><a href='http://www.welmetix.com'>Welmetix.com - Url Checker</a></td></tr>";
+
+
+                    mymsg.Body += "</table></body></html>";
+
+                    SmtpClient mysmtp = new SmtpClient
+                    {
+                        Host = smtp, 
+                         Port = 587, 
+                        EnableSsl = true, 
+                         UseDefaultCredentials = false,
+                        Credentials = new NetworkCredential(decryptfrommailid, decryptpassword)
+                    };
+
+                    mysmtp.Send(mymsg);
+                }
+            }
+
+            catch (Exception ex)
+            {
+                   EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+
+            finally
+            {
+                mymsg.Dispose();
+                
+            }
+        }
+
+
+        public static void WriteToErrorFile(string errMessage)
+        {
+            try
+            {
+                string loadurlcheckerreportpath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                loadurlcheckerreportpath = loadurlcheckerreportpath + "\\URLChecker Reports\\Error_Log";
+
+                
+                string yearvalue;
+                string monthvalue;
+                DateTime dateval = DateTime.Today;
+                int getyearval = dateval.Year;
+                yearvalue = getyearval.ToString();
+                DateTime monthval = DateTime.Today;
+                monthvalue = monthval.Month.ToString();
+
+                DateTime datevalue = DateTime.Today;
+                 string datestring =  datevalue.ToShortDateString();
+
+                 String filedate = datestring.Replace('/', '-');
+
+                 string monthyearfolder = monthvalue + "-" + yearvalue;
+
+                string datefolder = filedate;
+
+                string fileTimeDateFolderPath = loadurlcheckerreportpath + "\\" + monthyearfolder;
+                
+                string logjnpath = loadurlcheckerreportpath + "\\" + datefolder + ".txt";
+
+                if (!Directory.Exists(loadurlcheckerreportpath))
+                {
+
+                    Directory.CreateDirectory(loadurlcheckerreportpath);
+                }
+
+                if (!File.Exists(logjnpath))
+                {
+
+                    File.Create(logjnpath).Close();
+                }
+
+                if (File.Exists(logjnpath))
+                {
+                    StreamWriter sw = File.AppendText(logjnpath);
+                    sw.WriteLine("===============================================");
+                    sw.WriteLine("Date and Time : " + System.DateTime.Now.ToString());
+                    sw.WriteLine("Description : " + errMessage);
+                    sw.WriteLine("===============================================");
+                    sw.Close();
+                    sw = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+
+        void generatehtml()
+        {
+            System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+            Document document = new Document(iTextSharp.text.PageSize.A4, 80, 50, 30, 65);
+            var reportBytes = new StringBuilder(string.Empty);
+
+            try
+            {
+                var htmlpath = "C:\\Reports\\test\\Log History\\4-20-2011\\16_22_04 PM\\HtmlReport.html";
+
+                Document document1 = new Document(iTextSharp.text.PageSize.A4, 50, 25, 15, 10);
+
+                PdfWriter writer1 = PdfWriter.GetInstance(document1,new FileStream(@"c://test1.pdf",FileMode.Create));
+
+                PdfWriter writer = PdfWriter.GetInstance(document1, memoryStream);
+
+                document1.Open();
+
+                string inputHtml = System.IO.File.ReadAllText(htmlpath);
+
+                document.Close();
+                document1.Close();
+            }
+            catch (Exception ex)
+            {
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+        }
+
+
+        public void SaveAsPdfFile()
+        {
+            try
+            {
+                RegistryKey hklm = Microsoft.Win32.Registry.LocalMachine;
+                RegistryKey software = hklm.OpenSubKey("Software");
+                    RegistryKey adobekey = software.OpenSubKey("Adobe");
+                    if (adobekey != null)
+                    {
+                        RegistryKey acrobatkey = adobekey.OpenSubKey("Acrobat Reader");
+                        if (acrobatkey != null)
+                        {
+                            string title = "PDF Report";
+
+                            Document document = new Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
+
+                            SaveFileDialog savefile = new SaveFileDialog();
+                            savefile.Title = "Save PDF File As...";
+                            savefile.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
+
+                            savefile.Filter = "Pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
+
+                            savefile.FilterIndex = 1;
+                            if (savefile.ShowDialog() == DialogResult.OK)
+                            {
+
+                                PdfWriter.GetInstance(document, new FileStream(savefile.FileName, FileMode.Create));
+                                document.AddTitle(title);
+                                document.AddSubject("Table of " + title);
+                                document.AddCreator("This Application");
+                                document.AddAuthor("Me");
+
+                                document.Open();
+                                DataTable mainTable = new DataTable();
+
+                                if (ugResultTeller.DataSource is System.Data.DataTable)
+                                {
+                                    mainTable = (DataTable)ugResultTeller.DataSource;
+                                }
+                                else
+                                {
+                                    mainTable = ((DataSet)ugResultTeller.DataSource).Tables[0];
+                                }
+
+                                CreatePages(document, mainTable);
+                                document.Close();
+                                WriteToActivityConsole("Save Report" , "Saved PDF report in - " + savefile.FileName);
+                                Process.Start(savefile.FileName);
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please install Adobe Reader to save PDF report", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please install Adobe Reader to save PDF report", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+            }
+            catch (Exception ex)
+            {
+                
+                WriteToActivityConsole("Save Report", "Could not save PDF report");   
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+        }
+        void SavetoMemory()
+        {
+            try
+            {
+                
+                DataTable newUrlResultData = new DataTable("Result" + r.ToString());
+                urlResultData.TableName = "Result" + r.ToString();
+                
+                    newUrlResultData = urlResultData.Clone();
+                    newUrlResultData = urlResultData;
+                    newUrlResultData.AcceptChanges();
+
+
+                    if (resultset.Tables.Count < 100)
+                    {
+                        resultset.Tables.Add(newUrlResultData.Copy());
+                    }
+                    else
+                    {
+                        DataTable removetableitem = resultset.Tables[0];
+                        if (resultset.Tables.CanRemove(removetableitem))
+                        {
+                            resultset.Tables.Remove(removetableitem);
+                        }
+                        resultset.Tables.Add(newUrlResultData.Copy());
+                    }
+
+                    r++;
+                    urlResultData.TableName = "RESULT";
+            }
+            catch (Exception ex)
+            {
+                urlResultData.TableName = "RESULT";
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+        }
+
+
+        void SavetoMemory_New()
+        {
+            try
+            {
+                foreach (DataRow dr in urlResultData.Rows)
+                {
+                    memory.ImportRow(dr);
+                }
+            }
+            catch (Exception ex)
+            {
+
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+        }
+
+        void sendtomemory(string url, string statuscode, string strStatusString, string time, string msg)
+        {
+            try
+            {
+                string[] arguments = { url, statuscode, strStatusString, time, msg };
+
+                memoryupdate.DoWork += new DoWorkEventHandler(memoryupdate_DoWork);
+                memoryupdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(memoryupdate_RunWorkerCompleted);
+                if (!memoryupdate.IsBusy)
+	                {
+         	                memoryupdate.RunWorkerAsync(arguments);
+	                }        
+               
+            }
+            catch (Exception ex)
+            {
+
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+        }
+        void memoryupdate_DoWork11(object sender, DoWorkEventArgs e)
+        {
+            string[] arguments = (string[])e.Argument;
+
+            string url = arguments[0].ToString();
+            string statuscode = arguments[1].ToString();
+            string strStatusString = arguments[2].ToString();
+            string time = arguments[3].ToString();
+            string msg = arguments[4].ToString();
+
+            bool memoryrecordupdate = false;
+            
+            try
+            {
+                ////Objects
+                DataRow dr;
+                DataRow addnewrecords;
+
+                if (urlMemoryData.Rows.Count > 0)
+                {
+                    int count = urlMemoryData.Rows.Count;
+
+                    foreach (DataRow d in urlMemoryData.Rows)
+                    {
+
+
+                        if (d["URL"].ToString() == url)
+                        {
+                            d["STATUSCODE"] = statuscode;
+                            d["DESCRIPTION"] = strStatusString;
+                            d["LASTRUNTIME"] = time;
+
+
+
+                        }
+                        else
+                        {
+                            foreach (DataRow drr in urlMemoryData.Rows)
+                            {
+                                if (drr["URL"].ToString() == url)
+                                {
+                                    memoryrecordupdate = true;
+                                }
+
+                            }
+                            if (!memoryrecordupdate)
+                            {
+                                addnewrecords = urlMemoryData.NewRow();
+                                addnewrecords["URL"] = url;
+                                addnewrecords["STATUSCODE"] = statuscode;
+                                addnewrecords["DESCRIPTION"] = strStatusString;
+                                addnewrecords["LASTRUNTIME"] = time;
+                                urlMemoryData.Rows.Add(addnewrecords);
+                            }
+                        }
+
+                        urlMemoryData.AcceptChanges();
+                    }
+                }
+                else
+                {
+                    ////// Add to the table
+                    dr = urlMemoryData.NewRow();
+                    dr["URL"] = url;
+                    dr["STATUSCODE"] = statuscode;
+                    dr["DESCRIPTION"] = strStatusString;
+                    dr["LASTRUNTIME"] = time;
+
+                    urlMemoryData.Rows.Add(dr);
+                    urlMemoryData.AcceptChanges();
+                }
+
+            }
+            catch (Exception ex)
+            {
+                EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+
+        }
+
+    }
+}
