@@ -117,7 +117,7 @@ namespace UrlChecker
         /// </summary>
         private void ShowAboutForm()
         {
-            About aboutForm = new About();
+            RegisterProduct aboutForm = new RegisterProduct();
             aboutForm.ShowDialog(this);
         }
 
@@ -480,7 +480,7 @@ namespace UrlChecker
             {
                 callUrl = new WaitCallback(CheckUrl);
                 KeyProperties urlProperties = new KeyProperties();
-                urlProperties.Address = inputURL.Trim();
+                Uri.TryCreate(inputURL.Trim(), UriKind.Absolute, out urlProperties.Address);
                 urlProperties.IncCounter = intcounter;
                 urlProperties.urlauth = struauth;
                 urlProperties.urldomain = strudom;

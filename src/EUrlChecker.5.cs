@@ -120,7 +120,7 @@ namespace UrlChecker
 				String strReportSavePath;
 				string strSavePath;
 				String strSaveName;
-				string appdatapath = @"\Easytools.com\URLChecker 3.0\v3.0\";
+				string appdatapath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
 				string filepath = Environment.GetEnvironmentVariable("appdata") + appdatapath + "Options.xml";
 
 				XmlDocument xdoc = new XmlDocument();
@@ -469,7 +469,7 @@ namespace UrlChecker
 			try
 			{
 
-				string appdatapath = @"\Easytools.com\URLChecker 3.0\v3.0\";
+				string appdatapath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
 				string filepath = Environment.GetEnvironmentVariable("appdata") + appdatapath + "Options.xml";
 
 				XmlDocument xdoc = new XmlDocument();

@@ -831,7 +831,7 @@ namespace UrlChecker
 
         private void changefont()
         {
-            string path = System.Environment.GetEnvironmentVariable("appdata") + @"\Easytools.com\URLChecker 3.0\v3.0\Options.xml";
+            string path = System.Environment.GetEnvironmentVariable("appdata") + @"\Welmetix.com\URLChecker 3.0\v3.0\Options.xml";
             // Create an XML reader for this file.
             XmlTextReader reader = new XmlTextReader(path);
             reader.XmlResolver = null;

@@ -42,7 +42,7 @@ namespace UrlChecker
         {
             try
             {
-                string s = @"\Easytools.com\URLChecker 3.0\v3.0\";
+                string s = @"\Welmetix.com\URLChecker 3.0\v3.0\";
                 string path = Environment.GetEnvironmentVariable("appdata") + s + "Options.xml";
 
                 XmlDocument doc = new XmlDocument();

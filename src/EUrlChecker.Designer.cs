@@ -21,6 +21,97 @@ namespace UrlChecker
 {
 	public partial class EUrlChecker : System.Windows.Forms.Form
 	{
+		#region Windows Form Designer declarations
+
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager utmLinkManagerTools;
+		private Infragistics.Win.UltraWinGrid.UltraGrid ugResultTeller;
+		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frmURLChecker_Toolbars_Dock_Area_Top;
+		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frmURLChecker_Toolbars_Dock_Area_Bottom;
+		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frmURLChecker_Toolbars_Dock_Area_Left;
+		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frmURLChecker_Toolbars_Dock_Area_Right;
+		private System.Windows.Forms.Timer tmrMain;
+		private System.Windows.Forms.Panel LinkManager_Fill_Panel;
+		private Infragistics.Win.Misc.UltraExpandableGroupBox ultraExpandableGroupBox4;
+		private Infragistics.Win.Misc.UltraExpandableGroupBoxPanel ultraExpandableGroupBoxPanel4;
+		private System.Windows.Forms.Label lblsystime;
+		private System.Windows.Forms.Panel pnltop;
+		private Infragistics.Win.Misc.UltraExpandableGroupBox ultraExpandableGroupBox3;
+		private Infragistics.Win.Misc.UltraExpandableGroupBoxPanel ultraExpandableGroupBoxPanel3;
+		private System.Windows.Forms.Label lblLoading;
+		private Infragistics.Win.Misc.UltraExpandableGroupBox ultraExpandableGroupBox2;
+		private Infragistics.Win.Misc.UltraExpandableGroupBoxPanel ultraExpandableGroupBoxPanel2;
+		private Infragistics.Win.Misc.UltraExpandableGroupBox ultraExpandableGroupBox1;
+		private Infragistics.Win.Misc.UltraExpandableGroupBoxPanel ultraExpandableGroupBoxPanel1;
+		private System.Windows.Forms.Panel pnlResult;
+		private System.Windows.Forms.Label lbleveryrun;
+		private System.Windows.Forms.Label lbllastruntime;
+		private System.Windows.Forms.PictureBox picline;
+		private System.Windows.Forms.Label lblnextrun;
+		private System.Windows.Forms.PictureBox greenrotate;
+		private System.Windows.Forms.LinkLabel linkLabel4;
+		private System.Windows.Forms.Label lblOthersbar;
+		private System.Windows.Forms.Label lblNFoundbar;
+		private System.Windows.Forms.Label lblOthersCount;
+		private System.Windows.Forms.Label lblNotFoundCount;
+		private System.Windows.Forms.Label lblFoundCount;
+		private System.Windows.Forms.Label lblOthers;
+		private System.Windows.Forms.Label lblNotFound;
+		private System.Windows.Forms.Label lblFound;
+		private System.Windows.Forms.Label lblFoundbar;
+		private System.Windows.Forms.Label lblURLS2CHECKC;
+		private System.Windows.Forms.Label lblURLS2CHECK;
+		private System.Windows.Forms.Label lblURLSCheckedC;
+		private System.Windows.Forms.Label lblURLSChecked;
+		private System.Windows.Forms.Label lblTotalURLsC;
+		private System.Windows.Forms.Label lblTotalURLs;
+		private System.Windows.Forms.Panel pnlValidateTasks;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.Label lblvalidate;
+		private System.Windows.Forms.Label lblselectfolder;
+		private System.Windows.Forms.Label lblseleturl;
+		private System.Windows.Forms.Label lblseletfiletext;
+		private System.Windows.Forms.Label lbladdurltext;
+		private System.Windows.Forms.Label lblor2;
+		private System.Windows.Forms.PictureBox imgrecvalidate;
+		private System.Windows.Forms.PictureBox imgvalidate;
+		private System.Windows.Forms.PictureBox imgarrow2;
+		private System.Windows.Forms.PictureBox imgarrow1;
+		private System.Windows.Forms.PictureBox imgstep2;
+		private System.Windows.Forms.PictureBox picStep1;
+		private System.Windows.Forms.Label lblOr;
+		private System.Windows.Forms.PictureBox imgfile;
+		private System.Windows.Forms.PictureBox imgurl;
+		private System.Windows.Forms.PictureBox imgfolder;
+		private System.Windows.Forms.PictureBox imgadd;
+		private System.Windows.Forms.PictureBox PictureBox8;
+		private System.Windows.Forms.PictureBox PictureBox7;
+		private System.Windows.Forms.PictureBox PictureBox9;
+		private Infragistics.Win.UltraWinStatusBar.UltraStatusBar sbUSB;
+		private System.Windows.Forms.HelpProvider HPHelp;
+		private System.Windows.Forms.FolderBrowserDialog fbdOpenFolder;
+		private System.Windows.Forms.Timer tmrthread;
+		private System.Windows.Forms.FolderBrowserDialog fbdsaveloglocation;
+		private System.Windows.Forms.Timer tmrreport;
+		private System.Windows.Forms.Timer systimer;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#endregion
+
 		[DebuggerStepThrough()]private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();

@@ -24,6 +24,118 @@ namespace UrlChecker
 
 	public partial class EUrlChecker : System.Windows.Forms.Form
 	{
+		#region Declarations
+
+		private ArrayList alitems = new ArrayList();
+		private ArrayList alNameItems = new ArrayList();
+		private ArrayList myCompletedWorkers = new ArrayList();
+		private ArrayList myWorkers = new ArrayList();
+		private BackgroundWorker activity = new BackgroundWorker();
+		private BackgroundWorker bwUrlValidator;
+		private BackgroundWorker emailreport = new BackgroundWorker();
+		private BackgroundWorker memoryupdate = new BackgroundWorker();
+		private BackgroundWorker Sendalertmail = new BackgroundWorker();
+		private bool allowRedirection;
+		private bool cancel;
+		private static bool checkauth;
+		private bool completed;
+		private bool enableauth;
+		private bool firstrun = true;
+		private bool register;
+		private bool savelogs;
+		private bool stopthread;
+		private DataSet dsResult;
+		private DataSet resultset = new DataSet();
+		private DataTable memory;
+		private DataTable urlereportData;
+		private DataTable urlMemoryData;
+		private DataTable urlResultData;
+		private DateTime next;
+		private DateTime starttime = DateTime.Now;
+		private int counter;
+		private int counter1;
+		private int counti;
+		private int currenthreadno;
+		private int defaultthread;
+		private int endthreadno;
+		private int iCheckedCount;
+		private int intAddArrayList;
+		private int intFoundCount;
+		private int intNFoundCount;
+		private int intOthersCount;
+		private int inttotaltocheck;
+		private int mints;
+		private int openFolderFlag;
+		private int processorspeed;
+		private int r;
+		private int requestTimeOut;
+		private static int rowid;
+		private int sendcount;
+		private int startthreadno;
+		private int timeint;
+		private int totalthread;
+		private int uniqid;
+		private RegistryDetails urlCheckerRegistryDetails = new RegistryDetails();
+		private Reports frmReport;
+		private static string auth;
+		private string checkinterval;
+		private string defaultUserAgent;
+		private static string domain;
+		private string ereport;
+		private string every;
+		private string fontsize = "";
+		private static string fontvalue;
+		private string helpPath = "\\UrlCheckerHelp.html";
+		private string interval;
+		private string logsavepath;
+		private static string mpassword;
+		private static string passw;
+		private string rundate;
+		private string runtime;
+		private string savelogslocation;
+		private string single;
+		private string strBaseURL;
+		private string strChildFormExtension;
+		private string strChildFormFolder;
+		private string strError;
+		private string strPath;
+		private string strURL;
+		private string threading;
+		private string time;
+		private string timeintrval;
+		private static string uname;
+		private string url;
+		private string userthread = "";
+		private System.Threading.WaitCallback callUrl;
+
+		public EUrlChecker()
+		{
+			InitializeComponent();
+		}
+
+		// Under Mono, changing ShowInTaskbar while Load runs recreates the window and raises Load
+		// again inside the first call; the inner call is skipped so Load runs once, as on Windows.
+		private bool loading;
+
+		protected override void OnLoad(EventArgs e)
+		{
+			if (loading)
+			{
+				return;
+			}
+			loading = true;
+			try
+			{
+				base.OnLoad(e);
+			}
+			finally
+			{
+				loading = false;
+			}
+		}
+
+		#endregion
+
 		/// <summary>
 		/// Windows Forms and its common dialogs, such as OpenFileDialog, need a single-threaded
 		/// apartment.

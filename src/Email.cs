@@ -479,6 +479,11 @@ namespace UrlChecker
                     ultraTabControl2.ActiveTab = ultraTabControl2.Tabs[2];
                     ultraTabControl2.SelectedTab = ultraTabControl2.ActiveTab;
                 }
+                else if (activemenu.ToLower() == "history")
+                {
+                    ultraTabControl2.ActiveTab = ultraTabControl2.Tabs[1];
+                    ultraTabControl2.SelectedTab = ultraTabControl2.ActiveTab;
+                }
                 else
                 {
                     ultraTabControl2.ActiveTab = ultraTabControl2.Tabs[0];

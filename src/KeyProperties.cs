@@ -9,5 +9,9 @@ namespace UrlChecker
     {
         public int IncCounter;
         public Uri Address;
+        public string urluname;
+        public string urlpass;
+        public string urldomain;
+        public string urlauth;
     }
 }

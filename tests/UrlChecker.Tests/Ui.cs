@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UrlChecker.Tests
+{
+    /// <summary>
+    /// Runs the program's forms on one UI thread that keeps pumping messages, as the program's
+    /// own Application.Run does, and points its app-data folder at a folder of the tests.
+    /// </summary>
+    public static class Ui
+    {
+        public static readonly string AppData = Path.Combine(Path.GetTempPath(), "urlchecker-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string OptionsFolder = Path.Combine(AppData, "Welmetix.com", "URLChecker 3.0", "v3.0");
+        public static readonly string ReportsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "URLChecker Reports");
+        private static readonly Form host;
+
+        static Ui()
+        {
+            Environment.SetEnvironmentVariable("appdata", AppData);
+            Directory.CreateDirectory(OptionsFolder);
+            var ready = new ManualResetEvent(false);
+            Form created = null;
+            var thread = new Thread(() =>
+            {
+                created = new Form();
+                IntPtr handle = created.Handle;
+                var answerer = new System.Windows.Forms.Timer { Interval = 100 };
+                answerer.Tick += (sender, e) => AnswerMessageBoxes();
+                answerer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            host = created;
+        }
+
+        /// <summary>The texts of the message boxes the program showed, in order.</summary>
+        public static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
+        /// <summary>How the next message boxes are answered.</summary>
+        public static DialogResult Answer = DialogResult.OK;
+
+        // Message boxes are modal: the program waits on them, so each is answered as a user would.
+        private static void AnswerMessageBoxes()
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.GetType().Name == "MessageBoxForm" && open.Visible)
+                {
+                    Messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
+                    open.DialogResult = Answer;
+                    return;
+                }
+            }
+        }
+
+        public static T Run<T>(Func<T> work)
+        {
+            return (T)host.Invoke(work);
+        }
+
+        public static void Run(Action work)
+        {
+            host.Invoke(work);
+        }
+
+        /// <summary>Waits, while the UI thread goes on, until the condition holds on it.</summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!Run(condition))
+            {
+                if (DateTime.Now > end)
+                {
+                    throw new TimeoutException("The condition did not hold in time.");
+                }
+                Thread.Sleep(100);
+            }
+        }
+
+        private static EUrlChecker mainForm;
+
+        /// <summary>
+        /// The main form, created as Main does and shown, which runs its Load; like the program,
+        /// the tests make one and keep it. Each call starts from an empty list.
+        /// </summary>
+        public static EUrlChecker MainForm()
+        {
+            return Run(() =>
+            {
+                if (mainForm == null)
+                {
+                    mainForm = new EUrlChecker();
+                    mainForm.Show();
+                }
+                Field<System.Data.DataTable>(mainForm, "urlResultData").Clear();
+                return mainForm;
+            });
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return Run(() => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args));
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return Run(() => (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target));
+        }
+    }
+}
