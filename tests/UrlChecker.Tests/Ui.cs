@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -49,6 +50,9 @@ namespace UrlChecker.Tests
         /// <summary>How the next message boxes are answered.</summary>
         public static DialogResult Answer = DialogResult.OK;
 
+        /// <summary>The paths the next file dialogs are answered with; with none left, Cancel.</summary>
+        public static readonly System.Collections.Generic.Queue<string> FileNames = new System.Collections.Generic.Queue<string>();
+
         // Message boxes are modal: the program waits on them, so each is answered as a user would.
         private static void AnswerMessageBoxes()
         {
@@ -60,7 +64,25 @@ namespace UrlChecker.Tests
                     open.DialogResult = Answer;
                     return;
                 }
+                if (open.GetType().Name == "DialogForm" && open.Visible)
+                {
+                    AnswerFileDialog(open);
+                    return;
+                }
             }
+        }
+
+        private static void AnswerFileDialog(Form dialog)
+        {
+            var controls = dialog.Controls.Cast<Control>().ToList();
+            var label = controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
+            if (label == null || FileNames.Count == 0)
+            {
+                controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
+                return;
+            }
+            controls.OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = FileNames.Dequeue();
+            controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
         }
 
         public static T Run<T>(Func<T> work)
