@@ -126,6 +126,7 @@ namespace UrlChecker
                         savelogSettings();
 
                         utmLinkManagerTools.Tools["SaveReportAsbar"].SharedProps.Enabled = true;
+                        utmLinkManagerTools.Tools["GridContextMenu"].SharedProps.Enabled = true;
                         EnableOpenMenus();
                         SetUrlResultBar();
 

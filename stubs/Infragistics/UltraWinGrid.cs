@@ -530,6 +530,15 @@ namespace Infragistics.Win.UltraWinGrid
             bands.Add(band);
             layout.PartChanged(this, EventArgs.Empty);
         }
+
+        /// <summary>Makes the band of the bound list the first band, in place of a band laid out for another key.</summary>
+        internal void BindFirst(string key)
+        {
+            if (bands.Count > 0 && bands[0].Key == key)
+                return;
+            bands.Clear();
+            Add(new UltraGridBand(key, -1));
+        }
     }
 
     public class BandsSerializer
@@ -1307,6 +1316,8 @@ namespace Infragistics.Win.UltraWinGrid
                 view.DataSource = null;
                 view.Columns.Clear();
                 list = next;
+                // A band laid out at design time applies only to the list of its own key.
+                layout.Bands.BindFirst(typed != null ? typed.GetListName(null) : string.Empty);
                 UltraGridBand band = layout.Bands[0];
                 band.Columns.Rebind(fields);
                 foreach (UltraGridColumn column in band.Columns.Items)

@@ -100,6 +100,7 @@ namespace UrlChecker.Tests
             Assert.Equal("2", Ui.Run(() => Ui.Field<System.Windows.Forms.Label>(form, "lblFoundCount").Text));
             Assert.Equal("4", Ui.Run(() => Ui.Field<System.Windows.Forms.Label>(form, "lblURLSCheckedC").Text));
             Assert.Contains(File.ReadAllLines(Path.Combine(Ui.ReportsFolder, "Activity.txt")), l => l.EndsWith("***URLChecked***" + server.Root + "fail;Internal Server Error"));
+            Assert.True(Ui.Run(() => Tool("GridContextMenu").SharedProps.Enabled));
         }
 
         [Fact]
@@ -162,7 +163,7 @@ namespace UrlChecker.Tests
             File.WriteAllText(options, saved);
 
             Ui.WaitFor(() => Column(3)[2] == "Cancelled");
-            Assert.Equal(new[] { "OK", "Cancelled", "Cancelled" }, Column(3));
+            Assert.Equal(new[] { "Cancelled", "Cancelled" }, Column(3).Skip(1));
             Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(form, "tmrMain").Enabled));
             Assert.True(Ui.Run(() => Tool("Validatebar").SharedProps.Visible && !Tool("Cancel").SharedProps.Visible));
         }

@@ -17,14 +17,17 @@ namespace UrlChecker.Tests
     public static class Ui
     {
         public static readonly string AppData = Path.Combine(Path.GetTempPath(), "urlchecker-tests-" + Guid.NewGuid().ToString("N"));
-        public static readonly string OptionsFolder = Path.Combine(AppData, "Welmetix.com", "URLChecker 3.0", "v3.0");
+        /// <summary>The folder under AppData where the program keeps Options.xml.</summary>
+        public static string OptionsFolder
+        {
+            get { return Path.GetDirectoryName(Directory.GetFiles(AppData, "Options.xml", SearchOption.AllDirectories)[0]); }
+        }
         public static readonly string ReportsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "URLChecker Reports");
         private static readonly Form host;
 
         static Ui()
         {
             Environment.SetEnvironmentVariable("appdata", AppData);
-            Directory.CreateDirectory(OptionsFolder);
             var ready = new ManualResetEvent(false);
             Form created = null;
             var thread = new Thread(() =>
