@@ -103,7 +103,7 @@ namespace UrlChecker.Tests
 
             var about = Ui.Run(() => Application.OpenForms.OfType<RegisterProduct>().First());
             string copyright = typeof(RegisterProduct).Assembly.GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright;
-            Assert.Equal("Version " + Application.ProductVersion, Ui.Run(() => about.lblBuildNO.Text));
+            Assert.Equal("Version " + typeof(RegisterProduct).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, Ui.Run(() => about.lblBuildNO.Text));
             Assert.Equal(copyright, Ui.Run(() => about.lblCopyright.Text));
             Ui.Run(() => about.Close());
             Ui.WaitFor(() => !about.Visible);
