@@ -99,6 +99,7 @@ namespace UrlChecker
                         urlResultData.Rows.Add(dr);
                     }
                 }
+                file.Close();
                 this.ugResultTeller.DataSource = urlResultData;
                 this.ugResultTeller.DataBind();
             }
