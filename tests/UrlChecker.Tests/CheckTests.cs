@@ -141,7 +141,11 @@ namespace UrlChecker.Tests
             Assert.StartsWith("Next Run Time: ", Ui.Run(() => Ui.Field<System.Windows.Forms.Label>(form, "lblnextrun").Text));
             string first = Column(4)[0];
 
-            Ui.Run(() => Tool("SaveReportAsbar").SharedProps.Enabled = false);
+            Ui.Run(() =>
+            {
+                Tool("SaveReportAsbar").SharedProps.Enabled = false;
+                Ui.Field<System.Windows.Forms.Timer>(form, "tmrMain").Enabled = false;
+            });
             Ui.Run(() => typeof(EUrlChecker).GetField("next", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddSeconds(-1)));
             Thread.Sleep(1100);
             Ui.Call(form, "tmrMain_Tick", null, EventArgs.Empty);
