@@ -115,8 +115,7 @@ namespace UrlChecker
 			try
 			{
 
-				String strImage = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
-				strImage = strImage + @"\Easytools.com\Welmetix.com URLChecker\lefttop.gif";
+				String strImage = Application.StartupPath + @"\lefttop.gif";
 				String strReportSavePath;
 				string strSavePath;
 				String strSaveName;
@@ -183,7 +182,7 @@ namespace UrlChecker
 				{
 					if ((dlgSaveFile.FileName.Length >= 1 || (dsResult != null)))
 					{
-						xslt.Load(Application.StartupPath + "\\generHTMLReport.xsl");
+						xslt.Load(Application.StartupPath + "\\genHTMLReport.xsl");
 						xmlDoc = new XmlDocument();
 						xmlDoc.LoadXml(dsResult.GetXml());
 						XPathNavigator xPathNav = xmlDoc.CreateNavigator();
@@ -197,7 +196,7 @@ namespace UrlChecker
 
 						// This is the folder part of the chosen path. The image is copied beside
 						// the report, and an existing copy is never overwritten.
-						strTarget = dlgSaveFile.FileName.Substring(0, dlgSaveFile.FileName.LastIndexOf(@"\"));
+						strTarget = Path.GetDirectoryName(dlgSaveFile.FileName);
 						if (!File.Exists(strTarget + "\\lefttop.gif"))
 						{
 							File.Copy(Application.StartupPath + "\\lefttop.gif", strTarget + "\\lefttop.gif");
