@@ -95,7 +95,8 @@ namespace UrlChecker.Tests
                 Assert.True((bool)Ui.Call(form, "LoadUrlList"));
                 string root = server.Root.TrimEnd('/');
                 Assert.Equal(new[] { root + "/top.html", root + "/dir/sub/page.html", "http://other.test/i.png" }, LoadedUrls());
-                Assert.Equal(System.Configuration.ConfigurationManager.AppSettings["defaultUserAgent"], agent);
+                Assert.Equal(Ui.Field<string>(form, "defaultUserAgent"), agent);
+                Assert.NotEmpty(agent);
             }
         }
 
