@@ -942,7 +942,9 @@ namespace UrlChecker
             {
                 string[] arguments = { url, statuscode, strStatusString, time, msg };
 
+                memoryupdate.DoWork -= new DoWorkEventHandler(memoryupdate_DoWork);
                 memoryupdate.DoWork += new DoWorkEventHandler(memoryupdate_DoWork);
+                memoryupdate.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(memoryupdate_RunWorkerCompleted);
                 memoryupdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(memoryupdate_RunWorkerCompleted);
                 if (!memoryupdate.IsBusy)
 	                {

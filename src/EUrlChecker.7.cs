@@ -141,7 +141,9 @@ namespace UrlChecker
             try
             {
                 string[] temp = { url, statuscode, strStatusString, time, msg };
+                Sendalertmail.DoWork -= new System.ComponentModel.DoWorkEventHandler(Sendalertmail_DoWork);
                 Sendalertmail.DoWork += new System.ComponentModel.DoWorkEventHandler(Sendalertmail_DoWork);
+                Sendalertmail.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(Sendalertmail_RunWorkerCompleted);
                 Sendalertmail.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(Sendalertmail_RunWorkerCompleted);
                 if (!Sendalertmail.IsBusy)
                 {

@@ -778,7 +778,7 @@ namespace UrlChecker
                     {
                         try
                         {
-                            dirrectory = Convert.ToDateTime(info.ToString());
+                            dirrectory = Convert.ToDateTime(info.Name);
                             if (dirrectory <= cur)
                             {
                                 info.Delete(true);

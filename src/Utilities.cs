@@ -531,8 +531,7 @@ namespace UrlChecker
 
 		#region Creating Folders,Files
 		/// <summary>
-		/// Makes sure the settings folder and Options.xml exist and are usable. Windows file names
-		/// ignore case, so "options.xml" here is the same file as "Options.xml" elsewhere.
+		/// Makes sure the settings folder and Options.xml exist and are usable.
 		/// </summary>
 		public static void CheckOptionsXml()
 		{
@@ -542,7 +541,7 @@ namespace UrlChecker
 				System.IO.Directory.CreateDirectory(validatorPath);
 			}
 
-			string optionsPath = Path.Combine(validatorPath, "options.xml");
+			string optionsPath = Path.Combine(validatorPath, "Options.xml");
 			bool bFileExists = System.IO.File.Exists(optionsPath);
 			bool timeOut = false;
 			bool timeInterval = false;
@@ -590,8 +589,9 @@ namespace UrlChecker
 
 		#region Email Server Details
 		/// <summary>
-		/// Overwrites EmailSettings.xml with one server name each under Gmail, Yahoo and Msn. Write
-		/// errors propagate, so true means the file was written.
+		/// Overwrites EmailSettings.xml with one smtpsetting each for gmail.com, yahoo.com and
+		/// hotmail.com: the mail domain chosen in the settings (smtpname) and its SMTP server.
+		/// Write errors propagate, so true means the file was written.
 		/// </summary>
 		public static bool WriteEmailOptionsXml(string gmailserver, string yahooserver, string hotmailserver)
 		{
@@ -600,19 +600,17 @@ namespace UrlChecker
 			#region code that creates and writes the EmailSettings.xml
 			XmlTextWriter xtw = new XmlTextWriter(System.Environment.GetEnvironmentVariable("appdata") + appStorePath + "EmailSettings.xml", Encoding.UTF8);
 			xtw.WriteProcessingInstruction("xml", UrlCheckerResources.VersionEncoding);
-			xtw.WriteStartElement("Options");
+			xtw.Formatting = Formatting.Indented;
+			xtw.WriteStartElement("options");
 
-			xtw.WriteStartElement("Gmail");
-			xtw.WriteString(gmailserver);
-			xtw.WriteEndElement();
-
-			xtw.WriteStartElement("Yahoo");
-			xtw.WriteString(yahooserver);
-			xtw.WriteEndElement();
-
-			xtw.WriteStartElement("Msn");
-			xtw.WriteString(hotmailserver);
-			xtw.WriteEndElement();
+			string[,] servers = { { "gmail.com", gmailserver }, { "yahoo.com", yahooserver }, { "hotmail.com", hotmailserver } };
+			for (int i = 0; i < servers.GetLength(0); i++)
+			{
+				xtw.WriteStartElement("smtpsetting");
+				xtw.WriteElementString("smtpname", servers[i, 0]);
+				xtw.WriteElementString("smtpserver", servers[i, 1]);
+				xtw.WriteEndElement();
+			}
 
 			xtw.WriteEndElement();
 			xtw.Close();
