@@ -608,8 +608,8 @@ namespace UrlChecker
             }
             try
             {
-                // Process.Start hands the mailto link to the shell's default mail handler.
-                Process.Start(mailLink);
+                // The desktop's opener hands the mailto link to the default mail handler.
+                Utilities.OpenWithDesktop(mailLink);
             }
             catch (Exception ex)
             {

@@ -1151,9 +1151,9 @@ namespace UrlChecker
                     try
                     {
                         WriteToActivityConsole("Browse URL", "Browsed URL: " + ((object)ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn)).ToString());
-                        // Process.Start hands the URL to the shell, which opens the default
-                        // browser; any failure shows the message instead.
-                        Process.Start(((object)ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn)).ToString());
+                        // The desktop's opener opens the URL in the default browser; any failure
+                        // shows the message instead.
+                        Utilities.OpenWithDesktop(((object)ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn)).ToString());
                     }
                     catch (Exception)
                     {

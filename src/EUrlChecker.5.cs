@@ -202,7 +202,7 @@ namespace UrlChecker
 							File.Copy(Application.StartupPath + "\\lefttop.gif", strTarget + "\\lefttop.gif");
 						}
 						WriteToActivityConsole("Save Report", "Saved HTML report in - " + dlgSaveFile.FileName);
-						Process.Start(dlgSaveFile.FileName);
+						Utilities.OpenWithDesktop(dlgSaveFile.FileName);
 					}
 				}
 			}
@@ -261,7 +261,7 @@ namespace UrlChecker
 
 							xDoc.Save(dlgSaveFile.FileName);
 							xDoc = null;
-							Process.Start(dlgSaveFile.FileName);
+							Utilities.OpenWithDesktop(dlgSaveFile.FileName);
 
 						}
 					}
@@ -345,7 +345,7 @@ namespace UrlChecker
 						SWriter.Close();
 						WriteToActivityConsole("Save Report", "Saved XML report in - " + SaveXml.FileName);
 					}
-					Process.Start(SaveXml.FileName);
+					Utilities.OpenWithDesktop(SaveXml.FileName);
 				}
 			}
 			catch (Exception ex)
@@ -379,7 +379,7 @@ namespace UrlChecker
 						FileStream fileStream = new FileStream(dlgSaveFile.FileName, FileMode.OpenOrCreate);
 						xslt.Transform(xpath, null, fileStream);
 						fileStream.Close();
-						Process.Start(dlgSaveFile.FileName);
+						Utilities.OpenWithDesktop(dlgSaveFile.FileName);
 
 					}
 				}
@@ -449,7 +449,7 @@ namespace UrlChecker
 						SWriter.Write(StrBuilder.ToString());
 					}
 					WriteToActivityConsole("Save Report", "Saved TEXT report in - " + SaveTxt.FileName);
-					Process.Start(SaveTxt.FileName);
+					Utilities.OpenWithDesktop(SaveTxt.FileName);
 
 				}
 			}

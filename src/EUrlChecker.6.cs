@@ -862,7 +862,7 @@ namespace UrlChecker
                                 CreatePages(document, mainTable);
                                 document.Close();
                                 WriteToActivityConsole("Save Report" , "Saved PDF report in - " + savefile.FileName);
-                                Process.Start(savefile.FileName);
+                                Utilities.OpenWithDesktop(savefile.FileName);
                             }
                         }
                         else

@@ -1379,7 +1379,7 @@ namespace UrlChecker
 
         private void lbtlogfolder_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(defaultpath);
+            Utilities.OpenWithDesktop(defaultpath);
         }
 
         
@@ -1413,7 +1413,7 @@ namespace UrlChecker
         }
         private void lbtconfolder_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\");
+            Utilities.OpenWithDesktop(Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\");
         }
 
         private void trackBar1_Scroll(object sender, EventArgs e)

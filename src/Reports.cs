@@ -937,7 +937,7 @@ namespace UrlChecker
                       L_StreamWriter.Write(X_Text.ToString());
                   }
                   EUrlChecker.WriteToActivityConsole("Export to TEXT", "Exported TEXT report to - " + L_SaveFileDialog.FileName);
-                  System.Diagnostics.Process.Start(L_SaveFileDialog.FileName);
+                  Utilities.OpenWithDesktop(L_SaveFileDialog.FileName);
               }
 
           }
@@ -1008,7 +1008,7 @@ namespace UrlChecker
                       L_Writer.Close();
                   }
                   EUrlChecker.WriteToActivityConsole("Export to XML", "Exported XML report to - " + L_objSaveFileDialog.FileName);
-                  System.Diagnostics.Process.Start(L_objSaveFileDialog.FileName);
+                  Utilities.OpenWithDesktop(L_objSaveFileDialog.FileName);
               }
 
           }
@@ -1052,8 +1052,8 @@ namespace UrlChecker
                   l_htmlstringbuilder.Append("</br>");
                   l_htmlstringbuilder.Append("<table width='90%'  border='1' align='center' cellpadding='2' cellspacing='0'>");
                   // The HTML file is only written when the grid has rows. With an empty grid the
-                  // file is never created, yet the success message and Process.Start still run,
-                  // and Process.Start then throws into the catch below.
+                  // file is never created, yet the activity line is still written and the missing
+                  // file is still handed to the desktop's opener.
                   if (this.dataGridView1.Rows.Count > 0)
                   {
                           l_htmlstringbuilder.Append("<td>");
@@ -1088,7 +1088,7 @@ namespace UrlChecker
 
                   }
                   EUrlChecker.WriteToActivityConsole("Export to HTML", "Exported HTML report to - " + l_objSaveFileDialog.FileName);
-                  System.Diagnostics.Process.Start(l_objSaveFileDialog.FileName);
+                  Utilities.OpenWithDesktop(l_objSaveFileDialog.FileName);
               }
 
           }
@@ -1151,7 +1151,7 @@ namespace UrlChecker
                           CreatePages(document, dt);
                           document.Close();
                           EUrlChecker.WriteToActivityConsole("Export to PDF", "Exported PDF report to - " + l_objSaveFileDialog.FileName);
-                          System.Diagnostics.Process.Start(l_objSaveFileDialog.FileName);
+                          Utilities.OpenWithDesktop(l_objSaveFileDialog.FileName);
                       }
                   }
                   else
@@ -1187,7 +1187,7 @@ namespace UrlChecker
               path = nodesavelog.InnerText;
               if (!string.IsNullOrEmpty(path))
               {
-                  System.Diagnostics.Process.Start(path);
+                  Utilities.OpenWithDesktop(path);
               }
               else
               {
@@ -1200,7 +1200,7 @@ namespace UrlChecker
                   {
                       Directory.CreateDirectory(path);
                   }
-                  System.Diagnostics.Process.Start(path);
+                  Utilities.OpenWithDesktop(path);
               }
 
           }

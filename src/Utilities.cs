@@ -622,5 +622,27 @@ namespace UrlChecker
 			return true;
 		}
 		#endregion
+
+		#region Opening
+		/// <summary>
+		/// Opens a URL, a mailto: link, a file or a folder with the desktop's opener. On Unix that
+		/// is xdg-open, started by name, and a file or folder goes to it with the platform's
+		/// separator; elsewhere Process.Start hands the target to the shell. Failures propagate
+		/// to the caller.
+		/// </summary>
+		public static void OpenWithDesktop(string target)
+		{
+			if (Environment.OSVersion.Platform != PlatformID.Unix)
+			{
+				Process.Start(target);
+				return;
+			}
+			if (File.Exists(target) || Directory.Exists(target))
+			{
+				target = target.Replace('\\', Path.DirectorySeparatorChar);
+			}
+			Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false });
+		}
+		#endregion
 	}
 }

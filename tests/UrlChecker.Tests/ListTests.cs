@@ -208,15 +208,10 @@ namespace UrlChecker.Tests
         {
             Add(Secured, Plain);
             Select(1);
-            int shown = Ui.Messages.Count;
+            File.Delete(Ui.Opened);
             Choose("BROWSETOBAR");
             Assert.EndsWith("***Browse URL***Browsed URL: http://a.test/two", LastActivity());
-            // With no desktop opener installed, Process.Start fails and the code's own message answers.
-            bool opener = (Environment.GetEnvironmentVariable("PATH") ?? "").Split(':').Any(d => File.Exists(Path.Combine(d, "xdg-open")));
-            if (!opener)
-            {
-                Assert.Equal("Sorry, unable to initiate browser", Ui.Messages.Skip(shown).Single());
-            }
+            Assert.Equal("http://a.test/two", Ui.LastOpened());
         }
 
         [Fact]

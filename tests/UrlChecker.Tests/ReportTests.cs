@@ -128,7 +128,11 @@ namespace UrlChecker.Tests
         public void SaveAsTextWritesTheCheckedRows()
         {
             CheckThree();
+            File.Delete(Ui.Opened);
             string[] lines = File.ReadAllLines(SaveAs("TEXTFILE", "report.txt")).Where(l => l != "").ToArray();
+            // The saved report is handed to the desktop's opener as a path that exists.
+            Assert.Equal(Path.Combine(folder, "report.txt"), Ui.LastOpened());
+            Assert.True(File.Exists(Ui.LastOpened()));
 
             Assert.Equal("Sno*URL*Status Code*Status*Last Run Time", lines[1]);
             Assert.StartsWith("1 " + server.Root + "ok 200 OK ", lines[2]);

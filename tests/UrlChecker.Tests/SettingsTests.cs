@@ -70,6 +70,12 @@ namespace UrlChecker.Tests
             }
         }
 
+        // A run's last steps, after the rows' results, read the settings that Dispose puts back.
+        private void WaitForRunEnd()
+        {
+            Ui.WaitFor(() => Ui.Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(main, "utmLinkManagerTools").Tools["SaveReportAsbar"].SharedProps.Enabled);
+        }
+
         internal static Email Open(string menu)
         {
             return Ui.Run(() =>
@@ -318,6 +324,7 @@ namespace UrlChecker.Tests
 
             Ui.Call(main, "ProcessUserMenuChoices", "VALIDATE", false);
             Ui.WaitFor(() => Cells(2)[0] != "");
+            WaitForRunEnd();
             Assert.Equal("200", Cells(2)[0]);
         }
 
@@ -354,6 +361,7 @@ namespace UrlChecker.Tests
             }
             // Now restarts the recurring validation.
             Ui.WaitFor(() => Cells(2)[0] == "200");
+            WaitForRunEnd();
         }
 
         [Fact]

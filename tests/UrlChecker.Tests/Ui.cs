@@ -25,9 +25,19 @@ namespace UrlChecker.Tests
         public static readonly string ReportsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "URLChecker Reports");
         private static readonly Form host;
 
+        /// <summary>
+        /// The file where the desktop's stand-in, a script named xdg-open first on PATH, records
+        /// each target it is handed, one a line.
+        /// </summary>
+        public static readonly string Opened = Path.Combine(AppData, "opened.txt");
+
         static Ui()
         {
             Environment.SetEnvironmentVariable("appdata", AppData);
+            string bin = Directory.CreateDirectory(Path.Combine(AppData, "bin")).FullName;
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + Opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
             var ready = new ManualResetEvent(false);
             Form created = null;
             var thread = new Thread(() =>
@@ -110,6 +120,13 @@ namespace UrlChecker.Tests
                 }
                 Thread.Sleep(100);
             }
+        }
+
+        /// <summary>Waits until the desktop's stand-in has been handed a target, and returns the last.</summary>
+        public static string LastOpened()
+        {
+            WaitFor(() => File.Exists(Opened) && File.ReadAllText(Opened).EndsWith("\n"));
+            return File.ReadAllLines(Opened).Last();
         }
 
         private static EUrlChecker mainForm;
