@@ -304,7 +304,7 @@ namespace UrlChecker
                     ArrayList getURLs = new ArrayList();
                     foreach (LinkItem i in LinkFinder.Find(fileContent))
                     {
-                        getURLs.Add(i.Href);
+                        if (i.Href != null) getURLs.Add(i.Href);
                     }
 
                     // A page with no hrefs is still scanned as plain text, so bare addresses in

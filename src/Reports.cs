@@ -927,7 +927,7 @@ namespace UrlChecker
               }
               SaveFileDialog L_SaveFileDialog = new SaveFileDialog();
               L_SaveFileDialog.Title = "Save Text File As...";
-              L_SaveFileDialog.InitialDirectory = Environment.SpecialFolder.Personal.ToString();
+              L_SaveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
               L_SaveFileDialog.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
               L_SaveFileDialog.FilterIndex = 1;
               if (L_SaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -967,7 +967,7 @@ namespace UrlChecker
               }
               SaveFileDialog L_objSaveFileDialog = new SaveFileDialog();
               L_objSaveFileDialog.Title = "Save XML File As...";
-              L_objSaveFileDialog.InitialDirectory = Environment.SpecialFolder.Personal.ToString();
+              L_objSaveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
               L_objSaveFileDialog.Filter = "Xml files (*.xml)|*.xml|All files (*.*)|*.*";
               L_objSaveFileDialog.FilterIndex = 1;
               if (L_objSaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -1027,7 +1027,7 @@ namespace UrlChecker
               string Title = "HTML Report";
               SaveFileDialog l_objSaveFileDialog = new SaveFileDialog();
               l_objSaveFileDialog.Title = "Save HTML File As...";
-              l_objSaveFileDialog.InitialDirectory = Environment.SpecialFolder.Personal.ToString();
+              l_objSaveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
               l_objSaveFileDialog.Filter = "Html files (*.html)|*.html|All files (*.*)|*.*";
               l_objSaveFileDialog.FilterIndex = 1;
               if (l_objSaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -1126,7 +1126,7 @@ namespace UrlChecker
                       Document document = new Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
                       SaveFileDialog l_objSaveFileDialog = new SaveFileDialog();
                       l_objSaveFileDialog.Title = "Save PDF File As...";
-                      l_objSaveFileDialog.InitialDirectory = Environment.SpecialFolder.Personal.ToString();
+                      l_objSaveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                       l_objSaveFileDialog.Filter = "Pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
                       l_objSaveFileDialog.FilterIndex = 1;
                       if (l_objSaveFileDialog.ShowDialog() == DialogResult.OK)

@@ -50,7 +50,7 @@ namespace UrlChecker.Tests
         [Fact]
         public void HtmlFileLoadsAnchorHrefs()
         {
-            string path = Write("page.html", "<html><body><a href=\"http://a.test/p1\">P1</a><p>text</p><a href=\"http://a.test/p2\">P2</a></body></html>");
+            string path = Write("page.html", "<html><body><a href=\"http://a.test/p1\">P1</a><p>text</p><a name=\"top\"></a><a href=\"http://a.test/p2\">P2</a></body></html>");
             Assert.True((bool)Ui.Call(form, "LoadFileforValidation", path));
             Assert.Equal(new[] { "http://a.test/p1", "http://a.test/p2" }, LoadedUrls());
         }
