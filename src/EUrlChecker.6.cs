@@ -942,14 +942,11 @@ namespace UrlChecker
             {
                 string[] arguments = { url, statuscode, strStatusString, time, msg };
 
-                memoryupdate.DoWork -= new DoWorkEventHandler(memoryupdate_DoWork);
-                memoryupdate.DoWork += new DoWorkEventHandler(memoryupdate_DoWork);
-                memoryupdate.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(memoryupdate_RunWorkerCompleted);
-                memoryupdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(memoryupdate_RunWorkerCompleted);
-                if (!memoryupdate.IsBusy)
-	                {
-         	                memoryupdate.RunWorkerAsync(arguments);
-	                }        
+                // Done in place on the checking thread, one thread at a time, so no failure is lost.
+                lock (urlMemoryData)
+                {
+                    memoryupdate_DoWork(memoryupdate, new DoWorkEventArgs(arguments));
+                }
                
             }
             catch (Exception ex)

@@ -83,6 +83,7 @@ namespace UrlChecker
                                 urldatarow1["LASTRUNTIME"] = param3;
                                 urlMemoryData.Rows.Add(urldatarow1);
                                 urlMemoryData.AcceptChanges();
+                                flag = true;
                             }
                         }
                     }
@@ -133,21 +134,17 @@ namespace UrlChecker
 
         /// <summary>
         /// Packs the alert in the order Sendalertmail_DoWork reads it: URL, status code, status
-        /// text, time, message. If the worker is already busy, this alert is dropped rather than
-        /// queued.
+        /// text, time, message. The work is done in place on the checking thread, one thread at a
+        /// time, so no alert is dropped.
         /// </summary>
         private void SendSucessalert(string url, string statuscode, string strStatusString, string time, string msg)
         {
             try
             {
                 string[] temp = { url, statuscode, strStatusString, time, msg };
-                Sendalertmail.DoWork -= new System.ComponentModel.DoWorkEventHandler(Sendalertmail_DoWork);
-                Sendalertmail.DoWork += new System.ComponentModel.DoWorkEventHandler(Sendalertmail_DoWork);
-                Sendalertmail.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(Sendalertmail_RunWorkerCompleted);
-                Sendalertmail.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(Sendalertmail_RunWorkerCompleted);
-                if (!Sendalertmail.IsBusy)
+                lock (urlMemoryData)
                 {
-                    Sendalertmail.RunWorkerAsync(temp);
+                    Sendalertmail_DoWork(Sendalertmail, new System.ComponentModel.DoWorkEventArgs(temp));
                 }
             }
             catch (System.Exception ex)

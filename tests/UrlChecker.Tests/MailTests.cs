@@ -192,7 +192,6 @@ namespace UrlChecker.Tests
         {
             ToolBase save = Ui.Run(() => Ui.Field<UltraToolbarsManager>(main, "utmLinkManagerTools").Tools["SaveReportAsbar"]);
             Ui.Run(() => save.SharedProps.Enabled = false);
-            Ui.WaitFor(() => !Ui.Field<System.ComponentModel.BackgroundWorker>(main, "memoryupdate").IsBusy && !Ui.Field<System.ComponentModel.BackgroundWorker>(main, "Sendalertmail").IsBusy);
             Ui.Call(main, "ProcessUserMenuChoices", "VALIDATE", true);
             Ui.WaitFor(() => save.SharedProps.Enabled);
         }
@@ -245,31 +244,27 @@ namespace UrlChecker.Tests
         }
 
         [Fact]
-        public void AlertsTellWhenASiteGoesDownAndWhenItIsUpAgain()
+        public void AlertsTellWhenSitesGoDownAndOnceWhenTheyAreUpAgain()
         {
             Account(reports: false, alerts: true);
             up = false;
-            Load("flaky");
+            string[] sites = { "flaky?a", "flaky?b", "flaky?c" };
+            Load(sites);
             Check();
-            string down = WaitForMail("Site Down - " + server.Root + "flaky");
-            Assert.Contains("To: boss@example.org", down);
-            // The program's worker fills its memory of failing URLs while this looks at it.
-            Ui.WaitFor(() =>
+            foreach (string site in sites)
             {
-                try
-                {
-                    return Ui.Field<System.Data.DataTable>(main, "urlMemoryData").Select().Any(r => (string)r["URL"] == server.Root + "flaky");
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-            });
+                Assert.Contains("To: boss@example.org", WaitForMail("Site Down - " + server.Root + site));
+            }
 
+            // All come back in one run: each gets one Site Up, and a further run sends none.
             up = true;
             Check();
-            WaitForMail("Site Up - " + server.Root + "flaky");
-            Assert.Equal(2, Mails().Length);
+            foreach (string site in sites)
+            {
+                Assert.Single(Mails(), m => HasSubject(m, "Site Up - " + server.Root + site));
+            }
+            Check();
+            Assert.Equal(6, Mails().Length);
         }
 
         [Fact]
