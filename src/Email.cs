@@ -1099,7 +1099,7 @@ namespace UrlChecker
         }
         private void Email_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && this.DialogResult != DialogResult.No)
             {
                 this.DialogResult = DialogResult.OK;
             }
@@ -1470,7 +1470,7 @@ namespace UrlChecker
                             foreach (XmlNode n in Nodes)
                             {
                                 path = n["smtpname"].InnerText;
-                                if (path == server)
+                                if (path == fromemail.Substring(fromemail.LastIndexOf('@') + 1))
                                 {
                                     smtpserver = n["smtpserver"].InnerText;
                                 }

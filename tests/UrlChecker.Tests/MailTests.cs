@@ -206,6 +206,10 @@ namespace UrlChecker.Tests
         [Fact]
         public void VerifyAccountSendsItsTestMailAndAWrongPasswordFails()
         {
+            // gmail.com is the saved domain and its server can't be reached; the domain chosen in
+            // the tab, hotmail.com, is the one Verify mails through.
+            Account(reports: false, alerts: false);
+            Utilities.WriteEmailOptionsXml("smtp.invalid", "localhost", "localhost");
             var form = SettingsTests.Open("default");
             foreach (var attempt in new[] { new[] { "secret", "Success, your Email credentails is verified. Please proceed", "true" },
                                             new[] { "wrong", "Failed, Enter correct Email credentials to verify again", "false" } })
@@ -213,7 +217,7 @@ namespace UrlChecker.Tests
                 Ui.Run(() =>
                 {
                     SettingsTests.C<TextBox>(form, "txtemail").Text = "ann";
-                    SettingsTests.C<ComboBox>(form, "cmbServer").SelectedItem = "gmail.com";
+                    SettingsTests.C<ComboBox>(form, "cmbServer").SelectedItem = "hotmail.com";
                     SettingsTests.C<TextBox>(form, "txtpassword").Text = attempt[0];
                 });
                 Ui.Messages.Clear();
@@ -223,7 +227,7 @@ namespace UrlChecker.Tests
                 Assert.Equal(attempt[2], SettingsTests.Options("verifyemail")[0]);
             }
             string sent = WaitForMail("Account Verification Mail");
-            Assert.Contains("To: ann@gmail.com", sent);
+            Assert.Contains("To: ann@hotmail.com", sent);
             Assert.Single(Mails());
         }
 

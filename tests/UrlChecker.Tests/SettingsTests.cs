@@ -367,7 +367,7 @@ namespace UrlChecker.Tests
         [Fact]
         public void HarmlessMistakesAreAnswered()
         {
-            var form = Open("default");
+            var form = FromMenu<Email>("SETTINGS");
             Ui.Messages.Clear();
             Ui.Run(() => C<TextBox>(form, "txtthread").Text = "25");
             Assert.Equal("", Ui.Run(() => C<TextBox>(form, "txtthread").Text));
@@ -380,6 +380,10 @@ namespace UrlChecker.Tests
                 "You have enabled 'Email Reports' option, please configure mail settings in 'Mail Account' tab." }, Ui.Messages);
             Assert.Equal("Mail Account", Tab(form));
             Assert.Equal("false", Options("enableemail")[0].ToLower());
+            // The dialog stays open after the warning; the window's close still closes it.
+            Assert.True(Ui.Run(() => form.Visible));
+            Ui.Run(() => form.Close());
+            Ui.WaitFor(() => !Application.OpenForms.OfType<Email>().Any());
 
             Load("ok", "ok");
             Ui.Messages.Clear();
