@@ -945,7 +945,7 @@ namespace UrlChecker
                 // Done in place on the checking thread, one thread at a time, so no failure is lost.
                 lock (urlMemoryData)
                 {
-                    memoryupdate_DoWork(memoryupdate, new DoWorkEventArgs(arguments));
+                    memoryupdate_DoWork(null, new DoWorkEventArgs(arguments));
                 }
                
             }

@@ -110,28 +110,6 @@ namespace UrlChecker
         }//DO Work  
 
 
-        void memoryupdate_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                // DoWork swallows every exception, so e.Error stays null here.
-                if (e.Error != null)
-                {
-
-                    return;
-                }
-
-                if (e.Cancelled)
-                {
-                    return;
-                }
-            }
-            catch (System.Exception)
-            {
-            }
-        }// End Run Work Complete event
-
-
         /// <summary>
         /// Packs the alert in the order Sendalertmail_DoWork reads it: URL, status code, status
         /// text, time, message. The work is done in place on the checking thread, one thread at a
@@ -144,7 +122,7 @@ namespace UrlChecker
                 string[] temp = { url, statuscode, strStatusString, time, msg };
                 lock (urlMemoryData)
                 {
-                    Sendalertmail_DoWork(Sendalertmail, new System.ComponentModel.DoWorkEventArgs(temp));
+                    Sendalertmail_DoWork(null, new System.ComponentModel.DoWorkEventArgs(temp));
                 }
             }
             catch (System.Exception ex)
@@ -234,26 +212,6 @@ namespace UrlChecker
 
             }
         }// do work
-
-        private void Sendalertmail_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            try
-            {
-                if (e.Error != null)
-                {
-
-                    return;
-                }
-
-                if (e.Cancelled)
-                {
-                    return;
-                }
-            }
-            catch (System.Exception)
-            {
-            }
-        }
 
         /// <summary>
         /// This method adds a new page to the document.

@@ -33,8 +33,6 @@ namespace UrlChecker
 		private BackgroundWorker activity = new BackgroundWorker();
 		private BackgroundWorker bwUrlValidator;
 		private BackgroundWorker emailreport = new BackgroundWorker();
-		private BackgroundWorker memoryupdate = new BackgroundWorker();
-		private BackgroundWorker Sendalertmail = new BackgroundWorker();
 		private bool allowRedirection;
 		private bool cancel;
 		private static bool checkauth;
