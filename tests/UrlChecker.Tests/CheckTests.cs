@@ -78,11 +78,6 @@ namespace UrlChecker.Tests
             return Ui.Run(() => Ui.Field<UltraToolbarsManager>(form, "utmLinkManagerTools").Tools[key]);
         }
 
-        private void WaitForRunEnd()
-        {
-            Ui.WaitFor(() => Tool("SaveReportAsbar").SharedProps.Enabled);
-        }
-
         [Fact]
         public void ValidateChecksEveryRowOnce()
         {
@@ -90,7 +85,7 @@ namespace UrlChecker.Tests
             Ui.Run(() => Tool("SaveReportAsbar").SharedProps.Enabled = false);
 
             Ui.Call(form, "ProcessUserMenuChoices", "VALIDATE", true);
-            WaitForRunEnd();
+            Ui.WaitForRunEnd(form);
 
             Assert.Equal(new[] { "200", "404", "500", "200" }, Column(2));
             Assert.Equal(new[] { "OK", "Not Found", "Internal Server Error", "OK" }, Column(3));
@@ -136,7 +131,7 @@ namespace UrlChecker.Tests
             Ui.Run(() => Tool("SaveReportAsbar").SharedProps.Enabled = false);
 
             Ui.Call(form, "ProcessUserMenuChoices", "VALIDATEBAR", true);
-            WaitForRunEnd();
+            Ui.WaitForRunEnd(form);
             Assert.True(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(form, "tmrMain").Enabled));
             Assert.StartsWith("Next Run Time: ", Ui.Run(() => Ui.Field<System.Windows.Forms.Label>(form, "lblnextrun").Text));
             string first = Column(4)[0];
@@ -149,7 +144,7 @@ namespace UrlChecker.Tests
             Ui.Run(() => typeof(EUrlChecker).GetField("next", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddSeconds(-1)));
             Thread.Sleep(1100);
             Ui.Call(form, "tmrMain_Tick", null, EventArgs.Empty);
-            WaitForRunEnd();
+            Ui.WaitForRunEnd(form);
 
             Assert.NotEqual(first, Column(4)[0]);
             Assert.Equal(new[] { "200", "404" }, Column(2));
@@ -180,7 +175,7 @@ namespace UrlChecker.Tests
             Ui.Messages.Clear();
 
             Ui.Call(form, "ProcessUserMenuChoices", "VALIDATE", true);
-            WaitForRunEnd();
+            Ui.WaitForRunEnd(form);
 
             Assert.Equal(new[] { "200", "200", "200", "200", "200", "", "" }, Column(2));
             Assert.Contains(Ui.Messages, m => m.StartsWith(UrlCheckerResources.EvalText1));

@@ -70,12 +70,6 @@ namespace UrlChecker.Tests
             }
         }
 
-        // A run's last steps, after the rows' results, read the settings that Dispose puts back.
-        private void WaitForRunEnd()
-        {
-            Ui.WaitFor(() => Ui.Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(main, "utmLinkManagerTools").Tools["SaveReportAsbar"].SharedProps.Enabled);
-        }
-
         internal static Email Open(string menu)
         {
             return Ui.Run(() =>
@@ -324,7 +318,8 @@ namespace UrlChecker.Tests
 
             Ui.Call(main, "ProcessUserMenuChoices", "VALIDATE", false);
             Ui.WaitFor(() => Cells(2)[0] != "");
-            WaitForRunEnd();
+            // A run's last steps, after the rows' results, read the settings that Dispose puts back.
+            Ui.WaitForRunEnd(main);
             Assert.Equal("200", Cells(2)[0]);
         }
 
@@ -361,7 +356,7 @@ namespace UrlChecker.Tests
             }
             // Now restarts the recurring validation.
             Ui.WaitFor(() => Cells(2)[0] == "200");
-            WaitForRunEnd();
+            Ui.WaitForRunEnd(main);
         }
 
         [Fact]

@@ -129,6 +129,12 @@ namespace UrlChecker.Tests
             return File.ReadAllLines(Opened).Last();
         }
 
+        /// <summary>Waits for the end of a check run, when the form enables Save Report As again.</summary>
+        public static void WaitForRunEnd(EUrlChecker form)
+        {
+            WaitFor(() => Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "utmLinkManagerTools").Tools["SaveReportAsbar"].SharedProps.Enabled);
+        }
+
         private static EUrlChecker mainForm;
 
         /// <summary>
