@@ -1860,7 +1860,6 @@ namespace UrlChecker
             // cobduration
             // 
             this.cobduration.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cobduration.ItemHeight = 13;
             this.cobduration.Items.AddRange(new object[] {
             "1",
             "2",
@@ -1941,7 +1940,6 @@ namespace UrlChecker
             // cobTO
             // 
             this.cobTO.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cobTO.ItemHeight = 13;
             this.cobTO.Items.AddRange(new object[] {
             "10",
             "20",
@@ -2560,7 +2558,6 @@ namespace UrlChecker
             // cmbServer
             // 
             this.cmbServer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbServer.ItemHeight = 13;
             this.cmbServer.Location = new System.Drawing.Point(281, 87);
             this.cmbServer.Name = "cmbServer";
             this.cmbServer.Size = new System.Drawing.Size(84, 21);
