@@ -607,16 +607,22 @@ namespace UrlChecker
                 if (statuscode.Trim() == "200")
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Green, Counter);
-                    intFoundCount++;
-                    UpdateLabelMessage(lblFoundCount, intFoundCount.ToString());
+                    lock (statusLock)
+                    {
+                        intFoundCount++;
+                        UpdateLabelMessage(lblFoundCount, intFoundCount.ToString());
+                    }
 
                     SendSucessalert(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "");
                 }
                 else if (statuscode.Trim() == "404")
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Black, Counter);
-                    intNFoundCount++;
-                    UpdateLabelMessage(lblNotFoundCount, intNFoundCount.ToString());
+                    lock (statusLock)
+                    {
+                        intNFoundCount++;
+                        UpdateLabelMessage(lblNotFoundCount, intNFoundCount.ToString());
+                    }
 
                     sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
                     sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
@@ -624,8 +630,11 @@ namespace UrlChecker
                 else
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Red, Counter);
-                    intOthersCount++;
-                    UpdateLabelMessage(lblOthersCount, intOthersCount.ToString());
+                    lock (statusLock)
+                    {
+                        intOthersCount++;
+                        UpdateLabelMessage(lblOthersCount, intOthersCount.ToString());
+                    }
 
                     sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
                     sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
@@ -633,14 +642,17 @@ namespace UrlChecker
 
                 // The checked count and the remaining label are updated for every result, whatever
                 // its status.
-                iCheckedCount++;
-                UpdateLabelMessage(lblURLSCheckedC, iCheckedCount.ToString());
-                UpdateLabelMessage(lblTotalURLsC, ugResultTeller.Rows.Count.ToString());
-
-                if (lblTotalURLsC.Text != string.Empty)
+                lock (statusLock)
                 {
-                    int TotalCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
-                    UpdateLabelMessage(lblURLS2CHECKC, TotalCount.ToString());
+                    iCheckedCount++;
+                    UpdateLabelMessage(lblURLSCheckedC, iCheckedCount.ToString());
+                    UpdateLabelMessage(lblTotalURLsC, ugResultTeller.Rows.Count.ToString());
+
+                    if (lblTotalURLsC.Text != string.Empty)
+                    {
+                        int TotalCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
+                        UpdateLabelMessage(lblURLS2CHECKC, TotalCount.ToString());
+                    }
                 }
             }
             catch (DataException ex)

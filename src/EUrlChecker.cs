@@ -92,6 +92,7 @@ namespace UrlChecker
 		private string runtime;
 		private string savelogslocation;
 		private string single;
+		private readonly object statusLock = new object();
 		private string strBaseURL;
 		private string strChildFormExtension;
 		private string strChildFormFolder;
