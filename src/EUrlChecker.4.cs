@@ -136,16 +136,24 @@ namespace UrlChecker
                         lblNotFoundCount.Left = lblNFoundbar.Left + lblNFoundbar.Width + 5;
                         lblOthersCount.Left = lblOthersbar.Left + lblOthersbar.Width + 5;
 
-                        string ereport;
-                        string extracontent = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                        string emailurl = System.Environment.GetEnvironmentVariable("appdata") + extracontent + "Options.xml";
-                        XmlDocument xml = new XmlDocument();
-                        // A null resolver stops the document from fetching external DTDs or
-                        // entities.
-                        xml.XmlResolver = null;
-                        xml.Load(emailurl);
-                        XmlNode xn = xml.SelectSingleNode("/Options/ereport");
-                        ereport = xn.InnerText;
+                        // An unreadable report setting sends no mail; the rest of the run's end goes on.
+                        string ereport = "";
+                        try
+                        {
+                            string extracontent = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                            string emailurl = System.Environment.GetEnvironmentVariable("appdata") + extracontent + "Options.xml";
+                            XmlDocument xml = new XmlDocument();
+                            // A null resolver stops the document from fetching external DTDs or
+                            // entities.
+                            xml.XmlResolver = null;
+                            xml.Load(emailurl);
+                            XmlNode xn = xml.SelectSingleNode("/Options/ereport");
+                            ereport = xn.InnerText;
+                        }
+                        catch (Exception ex)
+                        {
+                            WriteToErrorFile(ex.ToString());
+                        }
 
                         DateTime timeVar = System.DateTime.Now;
                         rundate = timeVar.ToShortDateString();
@@ -238,8 +246,9 @@ namespace UrlChecker
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                WriteToErrorFile(ex.ToString());
             }
         }
 

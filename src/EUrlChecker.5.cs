@@ -561,7 +561,7 @@ namespace UrlChecker
 					}
 				}
 			}
-			catch (XsltException ex)
+			catch (Exception ex)
 			{
 				WriteToErrorFile(ex.ToString());
 			}

@@ -99,6 +99,26 @@ namespace UrlChecker.Tests
         }
 
         [Fact]
+        public void RunEndsWhenTheLogSpaceOrReportSettingCannotBeRead()
+        {
+            string options = Path.Combine(Ui.OptionsFolder, "Options.xml");
+            string saved = File.ReadAllText(options);
+            File.WriteAllText(options, saved.Replace("<logspace>", "<logspace>none").Replace("<ereport>", "<old>").Replace("</ereport>", "</old>"));
+            try
+            {
+                Load("ok");
+                Ui.Run(() => Tool("SaveReportAsbar").SharedProps.Enabled = false);
+                Ui.Call(form, "ProcessUserMenuChoices", "VALIDATE", true);
+                Ui.WaitForRunEnd(form);
+                Ui.WaitFor(() => Tool("Validate").SharedProps.Enabled, 5);
+            }
+            finally
+            {
+                File.WriteAllText(options, saved);
+            }
+        }
+
+        [Fact]
         public void ValidateFromAMenuWithARowSelectedChecksThatRowOnly()
         {
             Load("ok", "missing", "fail");
