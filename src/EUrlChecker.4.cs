@@ -293,9 +293,8 @@ namespace UrlChecker
         #region url Data Collection
 
         /// <summary>
-        /// Chooses a parser by file extension. The checks are case-sensitive, so ".HTML" or ".TXT"
-        /// files fall through to the plain regex scan. A missing file adds nothing, and every path
-        /// returns an empty string.
+        /// Chooses a parser by file extension, in any case. A missing file adds nothing, and every
+        /// path returns an empty string.
         /// </summary>
         private string GetURLData(string inputFileName)
         {
@@ -308,7 +307,7 @@ namespace UrlChecker
                 readerObj.Close();
                 readerObj.Dispose();
 
-                if (inputFileName.EndsWith(".html") || inputFileName.EndsWith(".htm"))
+                if (inputFileName.ToLower().EndsWith(".html") || inputFileName.ToLower().EndsWith(".htm"))
                 {
                     ArrayList getURLs = new ArrayList();
                     foreach (LinkItem i in LinkFinder.Find(fileContent))
@@ -327,7 +326,7 @@ namespace UrlChecker
                         errorMessage = GetURLData(fileContent, inputFileName);
                     }
                 }
-                else if (inputFileName.EndsWith(".txt"))
+                else if (inputFileName.ToLower().EndsWith(".txt"))
                 {
                     // The text branch re-reads the file itself, line by line.
                     errorMessage = GetURLData_text(fileContent, inputFileName);

@@ -251,10 +251,10 @@ namespace UrlChecker
 				// resetting the values
 				ResetValuesBeforeValidation();
 
-				// The extension is matched case-sensitively. ".XML" or any other extension leaves
-				// isSupportedFormat false, and the method returns false without logging. The
-				// values have already been reset at this point.
-				switch (fileType)
+				// The extension is matched in any case, so "list.TXT" loads as text. Any other
+				// extension leaves isSupportedFormat false, and the method returns false without
+				// logging. The values have already been reset at this point.
+				switch (fileType.ToLower())
 				{
 					case ".xml" :
 						LoadFromXML(strFilePath);

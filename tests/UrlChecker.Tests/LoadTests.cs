@@ -56,6 +56,14 @@ namespace UrlChecker.Tests
         }
 
         [Fact]
+        public void UpperCaseExtensionLoadsAsItsType()
+        {
+            string path = Write("PAGE.HTML", "<a href=\"http://a.test/p1\">http://a.test/text</a>");
+            Assert.True((bool)Ui.Call(form, "LoadFileforValidation", path));
+            Assert.Equal(new[] { "http://a.test/p1" }, LoadedUrls());
+        }
+
+        [Fact]
         public void UnsupportedFileLoadsNothing()
         {
             string path = Write("list.csv", "http://a.test/one");
