@@ -485,15 +485,20 @@ namespace UrlChecker
                         boolAdd = false;
                     if (tmpURL.Trim() == "\"" || tmpURL.Trim() == "'")
                         boolAdd = false;
+                    // A leading backslash and wrapping quotes are stripped before the text is
+                    // resolved below; quotes that a script escapes, as in \"/page.html\", are
+                    // unescaped first.
                     if (tmpURL.StartsWith("\\"))
                     {
-                        cleanURL = tmpURL.Substring(1, tmpURL.Length - 1);
+                        tmpURL = tmpURL.Substring(1, tmpURL.Length - 1).Replace("\\\"", "\"");
+                        if (tmpURL == "\"")
+                            boolAdd = false;
                     }
                     if (tmpURL.StartsWith("\"") || tmpURL.StartsWith("'"))
                     {
                         if (boolAdd == true)
                         {
-                            cleanURL = tmpURL.Substring(1, tmpURL.Length - 2);
+                            tmpURL = tmpURL.Substring(1, tmpURL.Length - 2);
                         }
                     }
                     if (tmpURL.StartsWith("/"))

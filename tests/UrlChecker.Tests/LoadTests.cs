@@ -96,13 +96,13 @@ namespace UrlChecker.Tests
             using (var server = new LocalServer(c =>
             {
                 agent = c.Request.UserAgent;
-                LocalServer.Answer(c, 200, "<a href=\"/top.html\">t</a> <a href=\"sub/page.html\">s</a> <img src=\"http://other.test/i.png\"> <a href=\"mailto:x@y.test\">m</a>");
+                LocalServer.Answer(c, 200, "<a href=\"/top.html\">t</a> <a href=\"sub/page.html\">s</a> <img src=\"http://other.test/i.png\"> <a href=\"mailto:x@y.test\">m</a> <script>document.write(\"<a href=\\\"/js.html\\\">j</a>\")</script>");
             }))
             {
                 Assert.True((bool)Ui.Call(form, "LoadFromUrl", server.Root + "dir/index.html", true));
                 Assert.True((bool)Ui.Call(form, "LoadUrlList"));
                 string root = server.Root.TrimEnd('/');
-                Assert.Equal(new[] { root + "/top.html", root + "/dir/sub/page.html", "http://other.test/i.png" }, LoadedUrls());
+                Assert.Equal(new[] { root + "/top.html", root + "/dir/sub/page.html", "http://other.test/i.png", root + "/js.html" }, LoadedUrls());
                 Assert.Equal(Ui.Field<string>(form, "defaultUserAgent"), agent);
                 Assert.NotEmpty(agent);
             }
