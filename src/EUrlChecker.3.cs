@@ -56,13 +56,13 @@ namespace UrlChecker
         /// </summary>
         private void LoadSavedProfile(string filepath)
         {
-
+            StreamReader file = null;
             try
             {
                 string line;
 
                 //read saved profile
-                StreamReader file = new StreamReader(filepath);
+                file = new StreamReader(filepath);
 
                 while ((line = file.ReadLine()) != null)
                 {
@@ -106,6 +106,11 @@ namespace UrlChecker
             catch (System.Exception excep)
             {
                 WriteToErrorFile(excep.ToString());
+            }
+            finally
+            {
+                // A short line ends the read early; the file is closed all the same.
+                if (file != null) file.Close();
             }
         }
         #endregion
@@ -649,6 +654,7 @@ namespace UrlChecker
             {
                 if ((reader != null))
                 {
+                    reader.Close();
                     reader = null;
                 }
             }

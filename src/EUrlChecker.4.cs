@@ -389,7 +389,7 @@ namespace UrlChecker
 
                     Regex urlRegexObj = GetURLRegex();
                     StreamReader sr = new StreamReader(inputFileName);
-                    while ((strLine = sr.ReadLine()) != null || (strLine = sr.ReadLine()) != "")
+                    while ((strLine = sr.ReadLine()) != null)
                     {
                         Match urlMatchCollection = null;
 
@@ -404,6 +404,7 @@ namespace UrlChecker
                             AddToResultTable(intCounting, urlMatchCollection.Value, inputFileName);
                         }
                     }
+                    sr.Close();
                 }
             }
             catch (Exception)
@@ -1149,6 +1150,7 @@ namespace UrlChecker
             {
                 if (objXMLTextReader != null)
                 {
+                    objXMLTextReader.Close();
                     objXMLTextReader = null;
                 }
             }

@@ -874,6 +874,7 @@ namespace UrlChecker
             {
                 if (reader != null)
                 {
+                     reader.Close();
                      reader = null;
                 }
             }
