@@ -50,28 +50,33 @@ namespace UrlChecker
 
 		private void report_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// Every exception is swallowed here, so RunWorkerCompleted never sees an error from
-			// this body.
+			// Every exception is logged here, so RunWorkerCompleted never sees an error from
+			// this body. The grid is read and the window shown on the form's own thread.
 			try
 			{
-				if (this.ugResultTeller.Selected.Rows.Count > 0)
+				this.Invoke((MethodInvoker)delegate
 				{
-					UltraGridColumn column = this.ugResultTeller.DisplayLayout.Bands[0].Columns[1];
-					try
+					if (this.ugResultTeller.Selected.Rows.Count > 0)
 					{
-						string ur = this.ugResultTeller.Selected.Rows[0].GetCellValue(column).ToString();
+						UltraGridColumn column = this.ugResultTeller.DisplayLayout.Bands[0].Columns[1];
+						try
+						{
+							string ur = this.ugResultTeller.Selected.Rows[0].GetCellValue(column).ToString();
 
-						frmReport = new Reports(ur, resultset);
-						frmReport.Show();
+							frmReport = new Reports(ur, resultset);
+							frmReport.Show();
 
+						}
+						catch (Exception ex)
+						{
+							WriteToErrorFile(ex.ToString());
+						}
 					}
-					catch (Exception )
-					{
-					}
-				}
+				});
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				WriteToErrorFile(ex.ToString());
 			}
 		}
 
@@ -180,7 +185,7 @@ namespace UrlChecker
 				dlgSaveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\URLChecker Reports";
 				if (dlgSaveFile.ShowDialog() == DialogResult.OK)
 				{
-					if ((dlgSaveFile.FileName.Length >= 1 || (dsResult != null)))
+					if ((dlgSaveFile.FileName.Length >= 1 && (dsResult != null)))
 					{
 						xslt.Load(Application.StartupPath + "\\genHTMLReport.xsl");
 						xmlDoc = new XmlDocument();
@@ -366,7 +371,7 @@ namespace UrlChecker
 				dlgSaveFile.Filter = "Text|*.txt";
 				if (dlgSaveFile.ShowDialog() == DialogResult.OK)
 				{
-					if ((dlgSaveFile.FileName.Length >= 1 || (dsResult != null)))
+					if ((dlgSaveFile.FileName.Length >= 1 && (dsResult != null)))
 					{
 
 						if (File.Exists(dlgSaveFile.FileName)) File.Delete(dlgSaveFile.FileName);

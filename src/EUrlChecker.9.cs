@@ -80,6 +80,7 @@ namespace UrlChecker
 
         void tmraddcredential_Tick(object sender, EventArgs e)
         {
+            tmraddcredential.Stop();
             passw = DecryptString(passw, mpassword);
 
             UltraGridColumn dc = ugResultTeller.DisplayLayout.Bands[0].Columns[5];
@@ -91,8 +92,6 @@ namespace UrlChecker
             ugResultTeller.Selected.Rows[0].Cells[6].Value = passw;
             ugResultTeller.Selected.Rows[0].Cells[7].Value = domain;
             ugResultTeller.Selected.Rows[0].Cells[8].Value = auth;
-
-            tmraddcredential.Stop();
         }
 
         #region Decrypt
