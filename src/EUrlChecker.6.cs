@@ -152,7 +152,7 @@ namespace UrlChecker
                                     }
                                     else
                                     {
-                                        starttag = "<" + column.ColumnName + ">" + row[column].ToString() + "</" + column.ColumnName + ">";
+                                        starttag = "<" + column.ColumnName + ">" + System.Security.SecurityElement.Escape(row[column].ToString()) + "</" + column.ColumnName + ">";
                                     }
                                 }
                                 hw.WriteLine(starttag);
