@@ -489,9 +489,8 @@ namespace UrlChecker
 				Splash getsplash = new Splash();
 
 				HPHelp.SetShowHelp(this, true);
-				// The help path is built from the working directory at launch, not from where the
-				// executable lives.
-				HPHelp.HelpNamespace = Environment.CurrentDirectory + helpPath;
+				// The help file is looked up beside the executable, whatever the working directory.
+				HPHelp.HelpNamespace = Application.StartupPath + helpPath;
 
 				tmrthread.Interval = 100000000; 
 				
