@@ -414,6 +414,8 @@ namespace UrlChecker
 												}
 										}
 										this.ugResultTeller.DeleteSelectedRows(false);
+										UpdateLabelMessage(lblTotalURLsC, ugResultTeller.Rows.Count.ToString());
+										UpdateLabelMessage(lblURLS2CHECKC, (ugResultTeller.Rows.Count - iCheckedCount).ToString());
 										WriteToActivityConsole("Delete URL's", "Deleted the URL's from the list");
 								}
 						} catch (Exception ex) {
