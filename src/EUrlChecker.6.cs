@@ -977,7 +977,8 @@ namespace UrlChecker
                 {
                     int count = urlMemoryData.Rows.Count;
 
-                    foreach (DataRow d in urlMemoryData.Rows)
+                    // A copy of the rows is walked, so the row added below doesn't break the loop.
+                    foreach (DataRow d in urlMemoryData.Select())
                     {
 
 
