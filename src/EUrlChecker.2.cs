@@ -625,6 +625,7 @@ namespace UrlChecker
 						objOpen.Filter = "URL Checker File Format(*.urlc)|*.urlc";
 						objOpen.InitialDirectory = strPath;
 						objOpen.FileName = "*.urlc";
+						StreamReader resulttable = null;
 						try {
 								if (objOpen.ShowDialog() == DialogResult.OK) {
 										if (objOpen.FileName.EndsWith(".urlc")) {
@@ -632,7 +633,7 @@ namespace UrlChecker
 														urlResultData.Rows.Clear();
 												}
 												string rlLine = "";
-												StreamReader resulttable = new StreamReader(objOpen.FileName, System.Text.Encoding.UTF8);
+												resulttable = new StreamReader(objOpen.FileName, System.Text.Encoding.UTF8);
 												while ((rlLine = resulttable.ReadLine()) != null) {
 														if (!string.IsNullOrEmpty(rlLine)) {
 																string[] nextColumns = new string[] { "***" };
@@ -666,6 +667,9 @@ namespace UrlChecker
 								}
 						} catch (Exception ex) {
 								WriteToErrorFile(ex.ToString());
+						} finally {
+								// A short line ends the read early; the file is closed all the same.
+								if (resulttable != null) resulttable.Close();
 						}
 				}
 				#endregion
