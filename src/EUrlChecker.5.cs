@@ -711,7 +711,7 @@ namespace UrlChecker
 									}
 									else
 									{
-										ColumnStr = "<" + colmn.ColumnName + ">" + dRow[colmn].ToString() + "</" + colmn.ColumnName + ">";
+										ColumnStr = "<" + colmn.ColumnName + ">" + System.Security.SecurityElement.Escape(dRow[colmn].ToString()) + "</" + colmn.ColumnName + ">";
 									}
 								}
 								SWriter.WriteLine(ColumnStr);
