@@ -963,7 +963,7 @@ namespace UrlChecker
                        try
                        {
                            // The row number in column 0 must parse as an integer. Any failure in
-                           // this block is ignored without a message, and no dialog opens.
+                           // this block is logged, and no dialog opens.
                            int rowi = Convert.ToInt32(ugResultTeller.Selected.Rows[0].GetCellValue(slno).ToString());
                            string url1 = (ugResultTeller.Selected.Rows[0].GetCellValue(url)).ToString();
                            string track1 = (ugResultTeller.Selected.Rows[0].GetCellValue(track)).ToString();
@@ -990,8 +990,9 @@ namespace UrlChecker
                                addform = null;
                            }
                        }
-                       catch (Exception)
+                       catch (Exception ex)
                        {
+                           WriteToErrorFile(ex.ToString());
                        }
                    }
                    else
