@@ -202,14 +202,15 @@ namespace UrlChecker
                             sendalerts(param0, param1, param2, param3, "Success");
                             urlMemoryData.Rows[urldatarow].Delete();
                             urlMemoryData.AcceptChanges();
-
+                            // The next row has moved into this index.
+                            urldatarow--;
                         }
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                WriteToErrorFile(ex.ToString());
             }
         }// do work
 
