@@ -135,8 +135,8 @@ namespace UrlChecker
 
 		/// <summary>
 		/// Fills the extension box from Options.xml. If several FileExtensions elements exist, the
-		/// last one wins. The "extensions" app setting is used only when the file gives no value or
-		/// an empty one.
+		/// last one wins. The "extensions" app setting is used when the file is missing or
+		/// malformed before it gives a value, or gives no value or an empty one.
 		/// </summary>
 		private void Folder_Load(object sender, System.EventArgs e)
 		{
@@ -148,17 +148,29 @@ namespace UrlChecker
 			xmlReader = new XmlTextReader(System.Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\Options.xml");
 			xmlReader.XmlResolver = null;
 
-			while (xmlReader.Read())
+			try
 			{
-				// MoveToContent skips whitespace and the declaration, so Name is compared against
-				// elements and ReadString returns their text.
-				xmlReader.MoveToContent();
-				if (xmlReader.Name == "FileExtensions")
+				while (xmlReader.Read())
 				{
-					ext = xmlReader.ReadString();
+					// MoveToContent skips whitespace and the declaration, so Name is compared against
+					// elements and ReadString returns their text.
+					xmlReader.MoveToContent();
+					if (xmlReader.Name == "FileExtensions")
+					{
+						ext = xmlReader.ReadString();
+					}
 				}
 			}
-			xmlReader.Close();
+			catch (System.IO.IOException)
+			{
+			}
+			catch (XmlException)
+			{
+			}
+			finally
+			{
+				xmlReader.Close();
+			}
 
 			txtExtensions.Text = String.IsNullOrEmpty(ext) ? extensionValue : ext;
 		}

@@ -90,6 +90,28 @@ namespace UrlChecker.Tests
         }
 
         [Fact]
+        public void FolderDialogOffersTheSettingExtensionsWithNoOptionsFile()
+        {
+            string options = Path.Combine(Ui.OptionsFolder, "Options.xml");
+            File.Move(options, options + ".kept");
+            try
+            {
+                Assert.Equal(System.Configuration.ConfigurationManager.AppSettings["extensions"], Ui.Run(() =>
+                {
+                    using (var dialog = new Folder())
+                    {
+                        dialog.Show();
+                        return dialog.txtExtensions.Text;
+                    }
+                }));
+            }
+            finally
+            {
+                File.Move(options + ".kept", options);
+            }
+        }
+
+        [Fact]
         public void WebPageLoadsItsLinksMadeAbsolute()
         {
             string agent = null;
