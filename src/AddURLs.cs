@@ -58,11 +58,14 @@ namespace UrlChecker
 
         private void txturl_MouseClick(object sender, MouseEventArgs e)
         {
+            // Only the bare prefix or the gray sample that Leave puts in an empty box is replaced,
+            // with the caret after the prefix; typed text stays.
+            if (txturl.Text == "http://" || (txturl.ForeColor == Color.Gray && txturl.Text == "http://www.welmetix.com"))
+            {
+                txturl.Text = "http://";
+                txturl.SelectionStart = txturl.Text.Length;
+            }
             txturl.ForeColor = Color.Black;
-            // Every click replaces the current text, including anything already typed, and puts
-            // the caret after the seven-character prefix.
-            txturl.Text = "http://";
-            txturl.SelectionStart = txturl.Text.Length;
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -77,7 +80,8 @@ namespace UrlChecker
             bool UrlFlag = false;
             try
             {
-                if (string.IsNullOrEmpty(txturl.Text))
+                // The gray sample that Leave puts in an empty box is no input.
+                if (string.IsNullOrEmpty(txturl.Text) || (txturl.ForeColor == Color.Gray && txturl.Text == "http://www.welmetix.com"))
                 {
                     MessageBox.Show("Please enter the URL and click 'Add'", System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -174,8 +178,8 @@ namespace UrlChecker
 
         private void txturl_Leave(object sender, EventArgs e)
         {
-            // The gray text is ordinary Text content, so pressing Add afterwards processes it like
-            // typed input.
+            // The gray sample is ordinary Text content; Add and a click in the box tell it from
+            // typed input by its color and text.
             if (txturl.Text == "" || txturl.Text == "http://")
             {
                 txturl.ForeColor = Color.Gray;

@@ -112,6 +112,23 @@ namespace UrlChecker.Tests
         }
 
         [Fact]
+        public void TypedUrlIsAddedAndTheSampleOfAnEmptyBoxIsNot()
+        {
+            var dialog = Ui.Run(() => new AddURLs());
+            var box = Ui.Field<System.Windows.Forms.TextBox>(dialog, "txturl");
+            Ui.Run(() => dialog.Show());
+            Ui.Messages.Clear();
+            Ui.Call(dialog, "txturl_Leave", box, EventArgs.Empty);
+            Ui.Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Please enter the URL and click 'Add'" }, Ui.Messages);
+            Ui.Run(() => box.Text = "a.test/typed");
+            Ui.Call(dialog, "txturl_MouseClick", box, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
+            Ui.Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
+            Assert.Equal("http://a.test/typed", Ui.Run(() => dialog.urlslist.Text));
+            Ui.Run(() => dialog.Dispose());
+        }
+
+        [Fact]
         public void WebPageLoadsItsLinksMadeAbsolute()
         {
             string agent = null;
