@@ -20,7 +20,7 @@ static class LinkFinder {
 	public static List<LinkItem> Find(string file)
     {
         List<LinkItem> list = new List<LinkItem>();
-        MatchCollection m1 = Regex.Matches(file, @"(<a.*?>.*?</a>)",
+        MatchCollection m1 = Regex.Matches(file, @"(<a\b.*?>.*?</a>)",
         RegexOptions.Singleline);
 
         foreach (Match m in m1) {
