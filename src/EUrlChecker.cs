@@ -350,10 +350,10 @@ namespace UrlChecker
 				{
 					if(!processedFiles.Contains(file.FullName))
 					{
-                        // The comparison is case-sensitive. Anything other than an exact ".xml",
-                        // including ".txt" and ".XML", goes through the HTML loader here, unlike
+                        // The extension is matched in any case. Anything other than ".xml",
+                        // including ".txt", goes through the HTML loader here, unlike
                         // LoadFileforValidation.
-                        switch (file.Extension)
+                        switch (file.Extension.ToLower())
                         {
                             case ".xml":
                                 LoadFromXML(file.FullName);
