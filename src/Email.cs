@@ -1170,7 +1170,7 @@ namespace UrlChecker
                  new DoWorkEventHandler(verify_DoWork);
                 _BackgroundWorker.RunWorkerCompleted +=
                    new RunWorkerCompletedEventHandler(verify_RunWorkerCompleted);
-                _BackgroundWorker.RunWorkerAsync();
+                _BackgroundWorker.RunWorkerAsync(txtemail.Text);
                 lblLoading.Visible = true;
 
             }
@@ -1439,7 +1439,7 @@ namespace UrlChecker
 
                     }
 
-                    else if (!string.IsNullOrEmpty(txtemail.Text) && !string.IsNullOrEmpty(txtpassword.Text))
+                    else if (!string.IsNullOrEmpty((string)e.Argument) && !string.IsNullOrEmpty(password))
                     {
                         try
                         {
@@ -1504,9 +1504,12 @@ namespace UrlChecker
                     else
                     {
                         validate = true;
-                        MessageBox.Show("Please enter Email id and Password for verification", Application.ProductName,
-                             MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        this.DialogResult = DialogResult.No;
+                        this.Invoke(new MethodInvoker(delegate
+                        {
+                            MessageBox.Show("Please enter Email id and Password for verification", Application.ProductName,
+                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            this.DialogResult = DialogResult.No;
+                        }));
                     }
 
                 }

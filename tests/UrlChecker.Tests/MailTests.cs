@@ -107,6 +107,7 @@ namespace UrlChecker.Tests
 
         public void Dispose()
         {
+            Control.CheckForIllegalCrossThreadCalls = false;
             Ui.Run(() =>
             {
                 Ui.Field<Timer>(main, "tmrMain").Enabled = false;
@@ -210,9 +211,12 @@ namespace UrlChecker.Tests
             // the tab, hotmail.com, is the one Verify mails through.
             Account(reports: false, alerts: false);
             Utilities.WriteEmailOptionsXml("smtp.invalid", "localhost", "localhost");
+            // As under a debugger, the framework refuses the form's UI from other threads.
+            Control.CheckForIllegalCrossThreadCalls = true;
             var form = SettingsTests.Open("default");
             foreach (var attempt in new[] { new[] { "secret", "Success, your Email credentails is verified. Please proceed", "true" },
-                                            new[] { "wrong", "Failed, Enter correct Email credentials to verify again", "false" } })
+                                            new[] { "wrong", "Failed, Enter correct Email credentials to verify again", "false" },
+                                            new[] { "", "Please enter Email id and Password for verification", "false" } })
             {
                 Ui.Run(() =>
                 {
