@@ -740,7 +740,8 @@ namespace UrlChecker
                 try
                 {
                     string history,path;
-                    int days = 0;
+                    // a month, the default period, when the saved one is empty or unknown
+                    int days = 31;
                     string baseFolder = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
                     string fileName = "Options.xml";
                     string fullPath = Environment.GetEnvironmentVariable("appdata") + baseFolder + fileName;

@@ -227,6 +227,11 @@ namespace UrlChecker.Tests
             Assert.True(Directory.Exists(recent));
             Assert.False(File.Exists(oldError));
             Assert.Contains("Process Completed Successfully", Ui.Messages);
+
+            // With no period saved (none chosen), the default month is kept.
+            Utilities.UpdateHistorySettings(true, history, true, true, true, false, "3000", "", "2000");
+            Click(again, "btnremove_Click");
+            Assert.True(Directory.Exists(recent));
         }
 
         [Fact]
