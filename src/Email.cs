@@ -828,7 +828,8 @@ namespace UrlChecker
         }
         private void txtthread_TextChanged(object sender, EventArgs e)
         {
-            if (txtthread.Text != "" && Convert.ToInt32(txtthread.Text) > 20)
+            int threads;
+            if (txtthread.Text != "" && (!int.TryParse(txtthread.Text, out threads) || threads > 20))
             {
                 MessageBox.Show("Please Enter a value less than 20", Application.ProductName,
                                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1390,14 +1391,16 @@ namespace UrlChecker
             if (txttime.Text != "")
             {
 
-                if (Convert.ToInt32(txttime.Text) == 0)
+                int hours;
+                bool number = int.TryParse(txttime.Text, out hours);
+                if (number && hours == 0)
                 {
                     MessageBox.Show("Please Enter a value greater than 0", Application.ProductName,
                                      MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     txttime.Text = "";
                     return;
                 }
-                else if (Convert.ToInt32(txttime.Text) > 23)
+                else if (!number || hours > 23)
                 {
 
                     MessageBox.Show("Please Enter a value less than 24", Application.ProductName,
