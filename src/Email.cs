@@ -814,8 +814,7 @@ namespace UrlChecker
                 foreach (string file in files)
                 {
                     FileInfo fi = new FileInfo(file);
-                    dirrectory = Convert.ToDateTime(Path.GetFileNameWithoutExtension(file));
-                    if (dirrectory <= cur)
+                    if (DateTime.TryParse(Path.GetFileNameWithoutExtension(file), out dirrectory) && dirrectory <= cur)
                     {
                        fi.Delete();
                     } 
