@@ -897,6 +897,8 @@ namespace UrlChecker
 	        catch (Exception ex)
 	        {
                 EUrlChecker.WriteToErrorFile(ex.ToString());
+                success = false;
+                warning = ex.Message;
 	        }
         }
 
