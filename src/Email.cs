@@ -1180,6 +1180,7 @@ namespace UrlChecker
             catch (Exception ex)
             {
                 EUrlChecker.WriteToErrorFile(ex.ToString());
+                btnemailOk.Enabled = true;
             }
 
         }
