@@ -711,7 +711,7 @@ namespace UrlChecker
             try
             {
                 DateTime cTime = DateTime.Now;
-                String dateAndTime = cTime.ToString("dd-MM-yyyy hh:mm");
+                String dateAndTime = cTime.ToString("dd-MM-yyyy HH:mm");
                 String timenow = System.DateTime.Now.ToString("hh:mm tt");
                 int days = 0;
 
@@ -744,7 +744,7 @@ namespace UrlChecker
                     // With hour "2" and TimeInterval "15", 120 / 15 gives 8.
                     sendcount = hour / Convert.ToInt32(checkinterval);
                     DateTime emailsendtime = starttime.AddMinutes(Convert.ToDouble(hour));
-                    string newsendtime = emailsendtime.ToString("dd-MM-yyyy hh:mm");
+                    string newsendtime = emailsendtime.ToString("dd-MM-yyyy HH:mm");
                     // Both times are formatted to the minute, so a match needs a tick inside that
                     // exact minute. The timer runs every 60 seconds to make that possible.
                     if (dateAndTime == newsendtime)

@@ -285,8 +285,11 @@ namespace UrlChecker.Tests
             Check();
             var field = typeof(EUrlChecker).GetField("starttime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
-            // An hour early, and a daily report at another hour, send nothing.
+            // An hour early, twelve hours off on the same day, and a daily report at another hour,
+            // send nothing.
             Ui.Run(() => field.SetValue(main, DateTime.Now.AddHours(-1)));
+            Tick();
+            Ui.Run(() => field.SetValue(main, DateTime.Now.AddHours(DateTime.Now.Hour < 12 ? 10 : -14)));
             Tick();
             Account(reports: true, alerts: false, ereport: "configure", every: "daily", time: DateTime.Now.AddHours(2).ToString("hh tt"));
             Tick();
