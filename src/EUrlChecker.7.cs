@@ -876,7 +876,7 @@ namespace UrlChecker
         private void CreateEreportTableStructure()
         {
             urlereportData = new DataTable("RESULT");
-            urlResultData.Locale = System.Globalization.CultureInfo.InvariantCulture;
+            urlereportData.Locale = System.Globalization.CultureInfo.InvariantCulture;
             DataColumn index = new DataColumn();
             index.DataType = System.Type.GetType("System.String");
             index.ColumnName = "#";
@@ -936,7 +936,7 @@ namespace UrlChecker
                             mytext.Close();
                             try
                             {
-                                fileName = logsavepath + "\\" + fi.Name.ToString();
+                                fileName = fi.FullName;
                                 // The cap is checked once per file, so a file that starts under
                                 // the limit is read to its end.
                                 if (counter < sendcount)
@@ -952,10 +952,9 @@ namespace UrlChecker
                                             string[] temp = { "***" };
                                             // Fields are separated by "***": index 1 is the URL, 2
                                             // the status, 3 the comments and 4 the last run time.
-                                            // A line with fewer than five fields throws here, and
-                                            // the inner catch ends the scan of that file.
+                                            // A line with fewer than five fields is passed over.
                                             string[] arr = line.Split(temp, StringSplitOptions.RemoveEmptyEntries);
-                                            if (arr[2].ToString() != "" && arr[3].ToString() != "" && arr[4].ToString() != "")
+                                            if (arr.Length > 4 && arr[2].ToString() != "" && arr[3].ToString() != "" && arr[4].ToString() != "")
                                             {
                                                 // Report rows for one URL are numbered from 1,
                                                 // because the caller resets uniqid for each URL.
