@@ -352,11 +352,10 @@ namespace UrlChecker
                                     string[] stringSeparators = new string[] { "***" };
                                     // Each line is split on "***", with empty pieces dropped.
                                     // Field 1 must equal url, and fields 2, 3 and 4 become Status
-                                    // Code, Status and Datetime. A line with exactly three pieces
-                                    // passes the length check but throws on split[3]. The inner
-                                    // catch then skips the rest of that file.
+                                    // Code, Status and Datetime. A line with fewer than five pieces
+                                    // is passed over.
                                     String[] split = st.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
-                                    if (split.Length > 2)
+                                    if (split.Length > 4)
                                     {
                                         // The counter < NoofRecords test is repeated here, so a
                                         // file that starts under the limit stops adding rows
@@ -1630,7 +1629,7 @@ namespace UrlChecker
                               {
                                   string[] stringSeparators = new string[] { "***" };
                                   String[] split = st.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
-                                  if (split.Length > 2)
+                                  if (split.Length > 4)
                                   {
                                       if (split[1].ToString() == url && (split[2].ToString() != "") && (split[3].ToString() != "") && (split[4].ToString() != ""))
                                       {

@@ -235,7 +235,7 @@ namespace UrlChecker.Tests
         {
             Log(0, "10_00_00 AM.txt", "Sno***URL***Status Code***Status***Last Run Time", "1***" + Url + "***200***OK***2030-01-05 10:00:00***", "2***http://127.0.0.1:9/other***404***Not Found***2030-01-05 10:00:00***");
             Log(0, "11_00_00 AM.txt", "1***" + Url + "***404***Not Found***2030-01-05 11:00:00***");
-            Log(1, "10_00_00 AM.txt", "1***" + Url + "***500***Internal Server Error***2030-01-04 10:00:00***");
+            Log(1, "10_00_00 AM.txt", "1***" + Url + "***500***Internal Server Error***", "2***" + Url + "***500***Internal Server Error***2030-01-04 10:00:00***");
             Log(3, "10_00_00 AM.txt", "1***" + Url + "***200***OK***2030-01-02 10:00:00***");
         }
 
