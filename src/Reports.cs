@@ -594,6 +594,7 @@ namespace UrlChecker
               else
               {
                   dataGridView1.Visible = false;
+                  dataGridView1.DataSource = new BindingSource(dt, "");
               
               }
 
@@ -1217,6 +1218,7 @@ namespace UrlChecker
               // Clearing urlResultData also empties view.Table, since the view is that table's
               // DefaultView. BindGrid then finds no rows and hides the grid.
               urlResultData.Rows.Clear();
+              urlFilterData.Rows.Clear();
               view.Table.Clear();
               BindGrid();
               updatechart();
@@ -1230,6 +1232,7 @@ namespace UrlChecker
           {
               counter = 0;
               input = "ALL";
+              urlFilterData.Rows.Clear();
               BindGrid();
 
           }

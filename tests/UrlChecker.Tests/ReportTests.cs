@@ -231,6 +231,14 @@ namespace UrlChecker.Tests
 
         private const string Url = "http://127.0.0.1:9/page";
 
+        private string Export(Reports report, string key, string name)
+        {
+            string path = Path.Combine(folder, name);
+            Ui.FileNames.Enqueue(path);
+            Ui.Call(report, "ProcessUserMenuChoices", key);
+            return path;
+        }
+
         private void WriteHistory()
         {
             Log(0, "10_00_00 AM.txt", "Sno***URL***Status Code***Status***Last Run Time", "1***" + Url + "***200***OK***2030-01-05 10:00:00***", "2***http://127.0.0.1:9/other***404***Not Found***2030-01-05 10:00:00***");
@@ -259,6 +267,16 @@ namespace UrlChecker.Tests
             Chart chart = Ui.Run(() => report.Controls.OfType<Chart>().Single());
             var items = (ArrayList)typeof(Chart).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chart);
             Assert.Equal(new[] { "OK 50", "Not Found 25", "Error 25" }, items.Cast<ChartItem>().Select(i => i.Label + " " + i.Value));
+
+            // The exports hold what the grid shows once a filter is left by All or Clear.
+            var xml = new XmlDocument();
+            xml.Load(Export(report, "EXPORT XML", "all.xml"));
+            Assert.Equal(4, xml.SelectNodes("/Reports/RESULT").Count);
+            Ui.Call(report, "ProcessUserMenuChoices", "NOTFOUND");
+            Ui.Call(report, "ProcessUserMenuChoices", "CLEAR");
+            xml.Load(Export(report, "EXPORT XML", "cleared.xml"));
+            Assert.Equal(0, xml.SelectNodes("/Reports/RESULT").Count);
+            Assert.DoesNotContain("Not Found", File.ReadAllText(Export(report, "EXPORTTEXT", "cleared.txt")));
         }
 
         [Fact]
