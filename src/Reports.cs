@@ -978,12 +978,12 @@ namespace UrlChecker
 
                       L_Writer.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                       L_Writer.WriteLine("<Reports>");
-                      L_Writer.WriteLine("<URL>" + url + "</URL>");
+                      L_Writer.WriteLine("<URL>" + System.Security.SecurityElement.Escape(url) + "</URL>");
                       foreach (DataRow row in dt.Rows)
                       {
                           // The table name "RESULT" becomes the element for each row. "Status
                           // Code" is renamed because XML element names cannot contain spaces. Cell
-                          // text is written without escaping.
+                          // text is escaped.
                           L_Writer.WriteLine("<" + dt.TableName + ">");
                           foreach (DataColumn column in dt.Columns)
                           {
@@ -997,7 +997,7 @@ namespace UrlChecker
                               }
                               if (row[column].ToString() != "")
                               {
-                                  L_Value = "<" + ColumnName + ">" + row[column].ToString() + "</" + ColumnName + ">";
+                                  L_Value = "<" + ColumnName + ">" + System.Security.SecurityElement.Escape(row[column].ToString()) + "</" + ColumnName + ">";
                               }
                               L_Writer.WriteLine(L_Value);
                           }

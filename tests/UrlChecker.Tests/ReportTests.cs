@@ -229,7 +229,7 @@ namespace UrlChecker.Tests
             return Ui.Run(() => grid.Visible ? grid.Rows.Cast<UltraGridRow>().Select(r => r.Cells[column].Value.ToString()).ToArray() : new string[0]);
         }
 
-        private const string Url = "http://127.0.0.1:9/page";
+        private const string Url = "http://127.0.0.1:9/page?a=1&b=2";
 
         private string Export(Reports report, string key, string name)
         {
@@ -271,6 +271,7 @@ namespace UrlChecker.Tests
             // The exports hold what the grid shows once a filter is left by All or Clear.
             var xml = new XmlDocument();
             xml.Load(Export(report, "EXPORT XML", "all.xml"));
+            Assert.Equal(Url, xml.SelectSingleNode("/Reports/URL").InnerText);
             Assert.Equal(4, xml.SelectNodes("/Reports/RESULT").Count);
             Ui.Call(report, "ProcessUserMenuChoices", "NOTFOUND");
             Ui.Call(report, "ProcessUserMenuChoices", "CLEAR");
