@@ -337,6 +337,7 @@ namespace UrlChecker
                     {
                         StreamReader sr = new StreamReader(path);
                         contents += sr.ReadToEnd();
+                        sr.Close();
                         try
                         {
                             filepath=savepath + "\\" + fi.Name.ToString();
@@ -1622,6 +1623,7 @@ namespace UrlChecker
                       {
                           StreamReader sr = new StreamReader(path);
                           contents += sr.ReadToEnd();
+                          sr.Close();
                           try
                           {
                               filepath = savepath + "\\" + fi.Name.ToString();

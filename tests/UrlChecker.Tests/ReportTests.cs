@@ -255,6 +255,11 @@ namespace UrlChecker.Tests
             Reports report = OpenReport(Url);
 
             Assert.Equal(new[] { "2030-01-05 11:00:00", "2030-01-05 10:00:00", "2030-01-04 10:00:00", "2030-01-02 10:00:00" }, Shown(report, 2));
+            // The log files it read are not kept open: they can be written again.
+            foreach (string log in Directory.GetDirectories(folder).SelectMany(Directory.GetFiles))
+            {
+                File.AppendAllText(log, "");
+            }
             Ui.Call(report, "ProcessUserMenuChoices", "OK");
             Assert.Equal(new[] { "200", "200" }, Shown(report, 0));
             Ui.Call(report, "ProcessUserMenuChoices", "NOTFOUND");
@@ -303,6 +308,10 @@ namespace UrlChecker.Tests
             Ui.WaitFor(() => !Ui.Field<System.Windows.Forms.Label>(report, "lblLoading").Visible);
 
             Assert.Equal(new[] { "404", "200", "500" }, Shown(report, 0));
+            foreach (string log in Directory.GetDirectories(folder).SelectMany(Directory.GetFiles))
+            {
+                File.AppendAllText(log, "");
+            }
         }
 
         [Fact]
