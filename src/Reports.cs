@@ -1053,8 +1053,8 @@ namespace UrlChecker
                   l_htmlstringbuilder.Append("</br>");
                   l_htmlstringbuilder.Append("<table width='90%'  border='1' align='center' cellpadding='2' cellspacing='0'>");
                   // The HTML file is only written when the grid has rows. With an empty grid the
-                  // file is never created, yet the activity line is still written and the missing
-                  // file is still handed to the desktop's opener.
+                  // file is left empty, yet the activity line is still written and the empty file
+                  // is still handed to the desktop's opener.
                   if (this.dataGridView1.Rows.Count > 0)
                   {
                           l_htmlstringbuilder.Append("<td>");
@@ -1087,6 +1087,10 @@ namespace UrlChecker
                       L_Writer.Write(l_htmlstringbuilder);
                       L_Writer.Close();
 
+                  }
+                  else
+                  {
+                      L_Writer.Close();
                   }
                   EUrlChecker.WriteToActivityConsole("Export to HTML", "Exported HTML report to - " + l_objSaveFileDialog.FileName);
                   Utilities.OpenWithDesktop(l_objSaveFileDialog.FileName);
