@@ -197,10 +197,10 @@ namespace UrlChecker
 
                     invoke(dataGridView1);
                 }
-                // This reads the grid from the worker thread. The grid is still bound to the empty
-                // dsResult when invoke left dt empty, so the fallback below runs whenever the log
-                // files gave no rows.
-                if (dataGridView1.Rows.Count <= 0)
+                // The grid shows the rows of urlResultData, which are counted here instead of
+                // reading the grid from the worker thread, so the fallback below runs whenever the
+                // log files gave no rows.
+                if (urlResultData.Rows.Count <= 0)
                 {
                     // The fallback fills the grid from the DataSet handed to the constructor. It
                     // checks columns 1 to 4 of each table the same way the log lines are checked.
