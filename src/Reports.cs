@@ -1523,6 +1523,7 @@ namespace UrlChecker
               verify.DoWork += new DoWorkEventHandler(verify_DoWork);
               verify.RunWorkerCompleted += new RunWorkerCompletedEventHandler(verify_RunWorkerCompleted);
               verify.RunWorkerAsync();
+              btngetreport.Enabled = false;
               lblLoading.Text = "Processing Please Wait...";
               lblLoading.Visible = true;
           }
@@ -1559,6 +1560,7 @@ namespace UrlChecker
 
       private void verify_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
       {
+          btngetreport.Enabled = true;
           if (e.Error != null)
           {
               MessageBox.Show("An error occured");
