@@ -60,7 +60,7 @@ namespace UrlChecker
         {
             // Only the bare prefix or the gray sample that Leave puts in an empty box is replaced,
             // with the caret after the prefix; typed text stays.
-            if (txturl.Text == "http://" || (txturl.ForeColor == Color.Gray && txturl.Text == "http://www.welmetix.com"))
+            if (txturl.Text == "http://" || ShowsSample())
             {
                 txturl.Text = "http://";
                 txturl.SelectionStart = txturl.Text.Length;
@@ -81,7 +81,7 @@ namespace UrlChecker
             try
             {
                 // The gray sample that Leave puts in an empty box is no input.
-                if (string.IsNullOrEmpty(txturl.Text) || (txturl.ForeColor == Color.Gray && txturl.Text == "http://www.welmetix.com"))
+                if (string.IsNullOrEmpty(txturl.Text) || ShowsSample())
                 {
                     MessageBox.Show("Please enter the URL and click 'Add'", System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -174,6 +174,12 @@ namespace UrlChecker
             {
                 AddUrls();
             }
+        }
+
+        // True while the box holds the gray sample that Leave puts in an empty box.
+        private bool ShowsSample()
+        {
+            return txturl.ForeColor == Color.Gray && txturl.Text == "http://www.welmetix.com";
         }
 
         private void txturl_Leave(object sender, EventArgs e)
