@@ -669,9 +669,8 @@ namespace UrlChecker
 				String[] args = System.Environment.GetCommandLineArgs();
 				// Arguments are read only when at least two follow the executable path, as in
 				// "UrlChecker.exe /file links.txt". Flags are compared in lower case, so "/FILE"
-				// works too. Each flag takes the next argument as its value through ++i, so a flag
-				// given last runs past the end of the array and lands in the outer catch, which
-				// skips every later step of this load.
+				// works too. Each flag takes the next argument as its value through ++i; a flag
+				// given last has no value and is skipped.
 				String cmdFilePath = String.Empty;
 				String cmdFolderPath = String.Empty;
 				String cmdUrlPath = String.Empty;
@@ -691,19 +690,19 @@ namespace UrlChecker
 							case "/file":
 								isFile = true;
 								//assignign path
-								cmdFilePath = args[++i];
+								cmdFilePath = i + 1 < args.Length ? args[++i] : String.Empty;
 								break;
 
 							case "/folder":
 								isFolder = true;
 								//assignign path
-								cmdFolderPath = args[++i];
+								cmdFolderPath = i + 1 < args.Length ? args[++i] : String.Empty;
 								break;
 
 							case "/url":
 								isUrl = true;
 								//assignign path
-								cmdUrlPath = args[++i];
+								cmdUrlPath = i + 1 < args.Length ? args[++i] : String.Empty;
 								break;
 							default:								
 								//invalid arg, showing usage
