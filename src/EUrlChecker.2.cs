@@ -185,7 +185,7 @@ namespace UrlChecker
 						string argument = e.Argument as string;
 						if ((!string.IsNullOrEmpty(argument))) {
 								bool isBackgound = true;
-								LoadFromUrl(argument, isBackgound);
+								e.Result = LoadFromUrl(argument, isBackgound);
 						}
 				}
 
@@ -194,7 +194,7 @@ namespace UrlChecker
 
 						UpdateLabelMessage(lblLoading, System.String.Empty);
 
-						if ((e.Error != null)) {
+						if ((e.Error != null) || false.Equals(e.Result)) {
 								MessageBox.Show("An error occured");
 
 						} else if (e.Cancelled) {
