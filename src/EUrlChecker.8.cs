@@ -173,7 +173,7 @@ namespace UrlChecker
 
                                         else
                                         {
-                                            columnvalue = "<" + col.ColumnName + ">" + row[col].ToString() + "</" + col.ColumnName + ">";
+                                            columnvalue = "<" + col.ColumnName + ">" + System.Security.SecurityElement.Escape(row[col].ToString()) + "</" + col.ColumnName + ">";
                                         }
                                     }
                                 }
