@@ -688,8 +688,9 @@ namespace UrlChecker
 
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    EUrlChecker.WriteToErrorFile(ex.ToString());
                 }
 
 
