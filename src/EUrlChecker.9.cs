@@ -214,6 +214,10 @@ namespace UrlChecker
                 {
                     activity.RunWorkerAsync(input);
                 }
+                else
+                {
+                    WriteToActivityConsole(strevent, strdesc);
+                }
             }
             catch (Exception ex)
             {
