@@ -1351,7 +1351,8 @@ namespace UrlChecker
               if (this.dataGridView1.Rows.Count > 0)
               {
                   Controls.Remove(xChart);
-                  getresultpercentage();
+                  // After a search the chart counts the rows found, as the grid shows them.
+                  if (urlFilterData.Rows.Count > 0) getFilterpercentage(); else getresultpercentage();
                   chart(successpercent, errorpercent, notfoundpercent, otherpercent);
               }
               else
