@@ -195,9 +195,10 @@ namespace UrlChecker
 						// existing file is deleted first.
 						if (File.Exists(dlgSaveFile.FileName)) File.Delete(dlgSaveFile.FileName);
 
-						FileStream fsSaveFile = new FileStream(dlgSaveFile.FileName, FileMode.CreateNew);
-						xslt.Transform(xPathNav, null, fsSaveFile);
-						fsSaveFile.Close();
+						using (FileStream fsSaveFile = new FileStream(dlgSaveFile.FileName, FileMode.CreateNew))
+						{
+							xslt.Transform(xPathNav, null, fsSaveFile);
+						}
 
 						// This is the folder part of the chosen path. The image is copied beside
 						// the report, and an existing copy is never overwritten.
@@ -381,9 +382,10 @@ namespace UrlChecker
 						XPathNavigator xpath = doc.CreateNavigator();
 						// OpenOrCreate does not truncate, so the delete above keeps a longer old
 						// file from leaving bytes after the new content.
-						FileStream fileStream = new FileStream(dlgSaveFile.FileName, FileMode.OpenOrCreate);
-						xslt.Transform(xpath, null, fileStream);
-						fileStream.Close();
+						using (FileStream fileStream = new FileStream(dlgSaveFile.FileName, FileMode.OpenOrCreate))
+						{
+							xslt.Transform(xpath, null, fileStream);
+						}
 						Utilities.OpenWithDesktop(dlgSaveFile.FileName);
 
 					}
@@ -599,9 +601,10 @@ namespace UrlChecker
 					// has to remove the old file first.
 					if (File.Exists(saveHTMLFilePath)) File.Delete(saveHTMLFilePath);
 
-					FileStream fileStream = new FileStream(saveHTMLFilePath, FileMode.CreateNew);
-					xslt.Transform(xPathNav, null, fileStream);
-					fileStream.Close();
+					using (FileStream fileStream = new FileStream(saveHTMLFilePath, FileMode.CreateNew))
+					{
+						xslt.Transform(xPathNav, null, fileStream);
+					}
 
 					// copy the left top image to appropriate location
 					string strHtmlPath = filepath;
@@ -749,9 +752,10 @@ namespace UrlChecker
 				doc.LoadXml(dsResult.GetXml());
 				XPathNavigator xpath = doc.CreateNavigator();
 				string saveTextFilePath = filepath + @"\" + time + ".txt";
-				FileStream fileStream = new FileStream(saveTextFilePath, FileMode.OpenOrCreate);
-				xslt.Transform(xpath, null, fileStream);
-				fileStream.Close();
+				using (FileStream fileStream = new FileStream(saveTextFilePath, FileMode.OpenOrCreate))
+				{
+					xslt.Transform(xpath, null, fileStream);
+				}
 			}
 			catch (XsltException ex)
 			{
@@ -894,10 +898,10 @@ namespace UrlChecker
 				string Timestr = saveDate.ToString("yyyy-MM-dd HH_mm_ss") + ".txt";
 
 				string saveTextFilePath = savelogslocation + @"\" + Timestr;
-				FileStream fileStream = new FileStream(saveTextFilePath, FileMode.OpenOrCreate);
-				xslt.Transform(xpath, null, fileStream);
-				fileStream.Close();
-				fileStream.Dispose();
+				using (FileStream fileStream = new FileStream(saveTextFilePath, FileMode.OpenOrCreate))
+				{
+					xslt.Transform(xpath, null, fileStream);
+				}
 
 
 			}
