@@ -822,24 +822,28 @@ namespace UrlChecker
 		/// <param name="time">file name</param>
 		public void AutoSaveAsPDF(string filepath, string time)
 		{
+			FileStream pdfStream = null;
 			try
 			{
 				RegistryKey key;
 				// OpenSubKey returns null when a key is missing. The checks below turn a missing
-				// reader key into a console message, and no PDF is written.
+				// reader key into a console message, and no PDF is written. Each key is closed
+				// once its subkey is open.
 				key = Registry.LocalMachine.OpenSubKey("Software");
-				key = key.OpenSubKey("Adobe");
+				using (RegistryKey software = key) key = software.OpenSubKey("Adobe");
 				if (key != null)
 				{
-					key = key.OpenSubKey("Acrobat Reader");
+					using (RegistryKey adobe = key) key = adobe.OpenSubKey("Acrobat Reader");
 					if (key != null)
 					{
+						key.Close();
 						string strTitle = "PDF Report";
 						string filepath1 = filepath + @"\" + time + ".pdf";
 						// Create a document.
 						iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
 						// Direct the document through a stream to a file.
-						iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(filepath1, FileMode.Create));
+						pdfStream = new FileStream(filepath1, FileMode.Create);
+						iTextSharp.text.pdf.PdfWriter.GetInstance(document, pdfStream);
 						// Add some meta information to the document.
 						document.AddTitle(strTitle);
 						document.AddSubject("Table of " + strTitle);
@@ -858,7 +862,8 @@ namespace UrlChecker
 						else
 							dt = ((DataSet)ugResultTeller.DataSource).Tables[0];
 						CreatePages(document, dt);
-						// Close finishes the PDF and closes the file stream the writer was given.
+						// Close finishes the PDF; the finally below closes the file stream the writer
+						// was given, also when building the pages throws.
 						document.Close();
 						WriteToActivityConsole("Save Report", "Saved PDF report in - " + filepath1);
 					}
@@ -876,6 +881,10 @@ namespace UrlChecker
 			{
 				WriteToActivityConsole("Save Report", "Could not save PDF report");
 				WriteToErrorFile(ex.ToString());
+			}
+			finally
+			{
+				if (pdfStream != null) pdfStream.Close();
 			}
 		}
 

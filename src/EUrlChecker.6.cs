@@ -175,6 +175,7 @@ namespace UrlChecker
         }
         public void EmailSaveAsPDF(string filepath)
         {
+            FileStream pdfStream = null;
             try
             {
                 RegistryKey hklm = Microsoft.Win32.Registry.LocalMachine;
@@ -195,7 +196,8 @@ namespace UrlChecker
                             
 
                             Document document = new Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
-                            PdfWriter.GetInstance(document, new FileStream(financebar, FileMode.Create));
+                            pdfStream = new FileStream(financebar, FileMode.Create);
+                            PdfWriter.GetInstance(document, pdfStream);
                             document.AddTitle(title);
                             document.AddSubject("Table of " + title);
                             document.AddCreator("This Application");
@@ -232,7 +234,10 @@ namespace UrlChecker
                 EUrlChecker.WriteToErrorFile(ex.ToString());
             }
             finally
-            { }
+            {
+                // The document's Close leaves the file open, and building the pages may throw.
+                if (pdfStream != null) pdfStream.Close();
+            }
         }
 
         void SaveProfileTextFile(string filepath)
@@ -817,6 +822,7 @@ namespace UrlChecker
 
         public void SaveAsPdfFile()
         {
+            FileStream pdfStream = null;
             try
             {
                 RegistryKey hklm = Microsoft.Win32.Registry.LocalMachine;
@@ -841,7 +847,8 @@ namespace UrlChecker
                             if (savefile.ShowDialog() == DialogResult.OK)
                             {
 
-                                PdfWriter.GetInstance(document, new FileStream(savefile.FileName, FileMode.Create));
+                                pdfStream = new FileStream(savefile.FileName, FileMode.Create);
+                                PdfWriter.GetInstance(document, pdfStream);
                                 document.AddTitle(title);
                                 document.AddSubject("Table of " + title);
                                 document.AddCreator("This Application");
@@ -880,6 +887,10 @@ namespace UrlChecker
                 
                 WriteToActivityConsole("Save Report", "Could not save PDF report");   
                 EUrlChecker.WriteToErrorFile(ex.ToString());
+            }
+            finally
+            {
+                if (pdfStream != null) pdfStream.Close();
             }
         }
         void SavetoMemory()

@@ -1011,6 +1011,7 @@ namespace UrlChecker
         public void EmailSaveAsPDF(DataTable urlereportData)
         {
             // Any failure is swallowed and leaves either no report or a partial one.
+            FileStream pdfStream = null;
             try
             {
                 String title = "PDF Report";
@@ -1032,7 +1033,8 @@ namespace UrlChecker
                 // step 2:
                 // we create a writer that listens to the document
                 // and directs a PDF-stream to a file
-                PdfWriter.GetInstance(document, new FileStream(Path, FileMode.Create));
+                pdfStream = new FileStream(Path, FileMode.Create);
+                PdfWriter.GetInstance(document, pdfStream);
 
                 // step 3: we set the document properties
                 document.AddTitle(title);
@@ -1041,8 +1043,8 @@ namespace UrlChecker
                 document.AddAuthor("Me");
                 // step 4: we open the document
                 document.Open();
-                // Pages are added between Open and Close. Close writes the PDF out and closes the
-                // file stream, so it must run for the file to be readable.
+                // Pages are added between Open and Close. Close writes the PDF out, so it must run
+                // for the file to be readable; the finally below closes the file stream.
                 CreatereportPages(document, urlereportData);
                 // step 5: we close the document
                 document.Close();
@@ -1050,6 +1052,10 @@ namespace UrlChecker
             catch(Exception)
             {
 
+            }
+            finally
+            {
+                if (pdfStream != null) pdfStream.Close();
             }
         }
         #endregion

@@ -1113,6 +1113,7 @@ namespace UrlChecker
       // Save as PDF file
       public void SaveAsPdfFile()
       {
+          FileStream pdfStream = null;
           try
           {
               string Title = "PDF Report";
@@ -1136,7 +1137,8 @@ namespace UrlChecker
                       l_objSaveFileDialog.FilterIndex = 1;
                       if (l_objSaveFileDialog.ShowDialog() == DialogResult.OK)
                       {
-                          var L_Writer = PdfWriter.GetInstance(document, new FileStream(l_objSaveFileDialog.FileName, FileMode.Create));
+                          pdfStream = new FileStream(l_objSaveFileDialog.FileName, FileMode.Create);
+                          var L_Writer = PdfWriter.GetInstance(document, pdfStream);
 
                           document.AddTitle(Title);
                           document.AddSubject("Table of " + Title);
@@ -1176,6 +1178,10 @@ namespace UrlChecker
               EUrlChecker.WriteToActivityConsole("Export to PDF", "Could not export the report as PDF file");
               EUrlChecker.WriteToErrorFile(ex.ToString());
 
+          }
+          finally
+          {
+              if (pdfStream != null) pdfStream.Close();
           }
       }
       
