@@ -1085,13 +1085,9 @@ namespace UrlChecker
                       l_htmlstringbuilder.Append("</body>");
                       l_htmlstringbuilder.Append("</html>");
                       L_Writer.Write(l_htmlstringbuilder);
-                      L_Writer.Close();
 
                   }
-                  else
-                  {
-                      L_Writer.Close();
-                  }
+                  L_Writer.Close();
                   EUrlChecker.WriteToActivityConsole("Export to HTML", "Exported HTML report to - " + l_objSaveFileDialog.FileName);
                   Utilities.OpenWithDesktop(l_objSaveFileDialog.FileName);
               }
