@@ -35,7 +35,7 @@ namespace UrlChecker
         //To clear the activity console file when it reaches 600KB
         private static bool clear = false;
         private static bool startrecurring = false;
-        private static System.Windows.Forms.Timer tt = new System.Windows.Forms.Timer();
+        private static System.Windows.Forms.Timer tmrsettings = new System.Windows.Forms.Timer();
         private static System.Windows.Forms.Timer tmraddcredential = new System.Windows.Forms.Timer();
 
         public void Checkauthsetting()

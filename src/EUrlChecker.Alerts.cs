@@ -898,8 +898,8 @@ namespace UrlChecker
             try
             {
                 
-                DataTable newUrlResultData = new DataTable("Result" + r.ToString());
-                urlResultData.TableName = "Result" + r.ToString();
+                DataTable newUrlResultData = new DataTable("Result" + resultTableNumber.ToString());
+                urlResultData.TableName = "Result" + resultTableNumber.ToString();
                 
                     newUrlResultData = urlResultData.Clone();
                     newUrlResultData = urlResultData;
@@ -920,7 +920,7 @@ namespace UrlChecker
                         resultset.Tables.Add(newUrlResultData.Copy());
                     }
 
-                    r++;
+                    resultTableNumber++;
                     urlResultData.TableName = "RESULT";
             }
             catch (Exception ex)

@@ -108,7 +108,7 @@ namespace UrlChecker
 
                 // Only runs that ended without error or cancellation reach this count. Both the
                 // batch refill and the end-of-run check compare against it.
-                counti = counti + 1;
+                completedCount = completedCount + 1;
 
                 if (register)
                 {
@@ -119,7 +119,7 @@ namespace UrlChecker
 
 
                 // End of run, reached only once completed jobs equal the total to check.
-                if (inttotaltocheck == counti)
+                if (inttotaltocheck == completedCount)
                 {
                     if (cancel == false)
                     {
@@ -171,8 +171,8 @@ namespace UrlChecker
                         lbleveryrun.Text = "Currently Running For Every " + timeintrval + " Minutes";
                         lbllastruntime.Visible = true;
                         lbllastruntime.Text = "Last Run Time: " + timeVar;
-                        // Example: a run ending at 10:00 with mints 15 gives a next run of 10:15.
-                        next = timeVar.AddMinutes(mints);
+                        // Example: a run ending at 10:00 with intervalMinutes 15 gives a next run of 10:15.
+                        next = timeVar.AddMinutes(intervalMinutes);
 
                         WriteUrlActivityLog();
                         // threading holds the text "true" in recurring mode, which keeps tmrMain
@@ -223,13 +223,13 @@ namespace UrlChecker
 
                 // This is the batch refill in recurring mode. Once the completed count reaches the
                 // current batch end, the next totalthread rows are queued. Example with
-                // totalthread 5 and 12 rows: at counti 5, rows 5–9 are queued and endthreadno
-                // becomes 10. At counti 10 only rows 10 and 11 exist, so just those two are
+                // totalthread 5 and 12 rows: at completedCount 5, rows 5–9 are queued and endthreadno
+                // becomes 10. At completedCount 10 only rows 10 and 11 exist, so just those two are
                 // queued.
-                if (threading == "true" && endthreadno == counti && inttotaltocheck > counti)
+                if (threading == "true" && endthreadno == completedCount && inttotaltocheck > completedCount)
                 {
                     int sumendthread = endthreadno + totalthread;
-                    startthreadno = counti;
+                    startthreadno = completedCount;
 
                     while (startthreadno <= sumendthread - 1)
                     {

@@ -496,7 +496,7 @@ namespace UrlChecker
 																tmrMain.Enabled = false;
 														}
 														lbleveryrun.Text = "";
-														counti = 0;
+														completedCount = 0;
 														utmLinkManagerTools.Tools["Validatebar"].SharedProps.Enabled = true;
 														utmLinkManagerTools.Tools["Validatebar"].SharedProps.Visible = true;
 														utmLinkManagerTools.Tools["Cancel"].SharedProps.Visible = false;

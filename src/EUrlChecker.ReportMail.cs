@@ -882,7 +882,7 @@ namespace UrlChecker
         }
 
         /// <summary>
-        /// Only stores the settings in static fields. The grid is changed later by tt_Tick, which
+        /// Only stores the settings in static fields. The grid is changed later by tmrsettings_Tick, which
         /// reads these fields.
         /// </summary>
         public static void credentials(bool auth,string font,bool recvalidate)
@@ -891,15 +891,15 @@ namespace UrlChecker
             fontvalue = font;
             startrecurring = recvalidate;
             
-            tt.Interval = 100;
-            tt.Enabled = true;
-            tt.Start();
+            tmrsettings.Interval = 100;
+            tmrsettings.Enabled = true;
+            tmrsettings.Start();
         }
 
-        private void tt_Tick(object sender, EventArgs e)
+        private void tmrsettings_Tick(object sender, EventArgs e)
         {
             // Stopped first so the settings are applied once per call to credentials.
-            tt.Stop();
+            tmrsettings.Stop();
             // fontvalue must hold a number in the current culture. Null or empty text throws here.
             ugResultTeller.DisplayLayout.Bands[0].Override.RowAppearance.FontData.SizeInPoints = float.Parse(fontvalue);
             if (checkauth==true)

@@ -788,7 +788,7 @@ namespace UrlChecker
                                 // its own numbering.
                                 days = 0;
                                 counter = 0;
-                                counter1 = 0;
+                                missingDayFolders = 0;
                                 completed = false;
                             }
 
@@ -834,7 +834,7 @@ namespace UrlChecker
                                 sendemailreport(logsavepath, days, url);
                                 days = 0;
                                 counter = 0;
-                                counter1 = 0;
+                                missingDayFolders = 0;
                                 completed = false;
                             }
 
@@ -992,10 +992,10 @@ namespace UrlChecker
                 }
                 else
                 {
-                    // counter1 counts day folders that do not exist. Once it passes sendcount,
+                    // missingDayFolders counts day folders that do not exist. Once it passes sendcount,
                     // completed is set.
-                    counter1 = counter1 + 1;
-                    if (counter1 > sendcount)
+                    missingDayFolders = missingDayFolders + 1;
+                    if (missingDayFolders > sendcount)
                     {
                         completed = true;
                     }

@@ -202,7 +202,7 @@ namespace UrlChecker
                 lbleveryrun.Visible = false;
                 lbllastruntime.Visible = false;
                 Checkauthsetting();
-                counti = 0;
+                completedCount = 0;
                 threading = "true";
 
                 if (ugResultTeller.Rows.Count > 0)
@@ -329,7 +329,7 @@ namespace UrlChecker
                 register = false;
                 lbleveryrun.Visible = false;
                 lbllastruntime.Visible = false;
-                counti = 0;
+                completedCount = 0;
                 threading = "false";
                 Checkauthsetting();
 
@@ -626,7 +626,7 @@ namespace UrlChecker
         {
             // Five minutes stays in effect when Options.xml is missing, unreadable or has no
             // TimeInterval. When several TimeInterval elements exist, the last one wins.
-            mints = 5;
+            intervalMinutes = 5;
             XmlTextReader reader = new XmlTextReader(Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\Options.xml");
             // With no resolver, DTDs and external entities in the options file are not fetched.
             reader.XmlResolver = null;
@@ -637,7 +637,7 @@ namespace UrlChecker
                     reader.MoveToContent();
                     if (reader.Name == "TimeInterval")
                     {
-                        mints = Convert.ToInt32(reader.ReadString());
+                        intervalMinutes = Convert.ToInt32(reader.ReadString());
                     }
                 }
                 reader.Close();
@@ -661,8 +661,8 @@ namespace UrlChecker
             // Minutes are converted to milliseconds for the timer, so the default 5 gives 300000.
             // TimeInterval must be at least 1: the timer rejects 0. It must also be at most 35791,
             // or Convert.ToInt32 overflows.
-            timeint = Convert.ToInt32(TimeSpan.FromMinutes(mints).TotalMilliseconds);
-            tmrMain.Interval = timeint;
+            intervalMilliseconds = Convert.ToInt32(TimeSpan.FromMinutes(intervalMinutes).TotalMilliseconds);
+            tmrMain.Interval = intervalMilliseconds;
         }
 
         #endregion

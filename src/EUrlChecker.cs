@@ -51,8 +51,8 @@ namespace UrlChecker
 		private DateTime next;
 		private DateTime starttime = DateTime.Now;
 		private int counter;
-		private int counter1;
-		private int counti;
+		private int missingDayFolders;
+		private int completedCount;
 		private int currenthreadno;
 		private int defaultthread;
 		private int endthreadno;
@@ -62,15 +62,15 @@ namespace UrlChecker
 		private int intNFoundCount;
 		private int intOthersCount;
 		private int inttotaltocheck;
-		private int mints;
+		private int intervalMinutes;
 		private int openFolderFlag;
 		private int processorspeed;
-		private int r;
+		private int resultTableNumber;
 		private int requestTimeOut;
 		private static int rowid;
 		private int sendcount;
 		private int startthreadno;
-		private int timeint;
+		private int intervalMilliseconds;
 		private int totalthread;
 		private int uniqid;
 		private RegistryDetails urlCheckerRegistryDetails = new RegistryDetails();
@@ -483,7 +483,7 @@ namespace UrlChecker
 				// Load Component Settings (added to bind file loading)
 				utmLinkManagerTools.LoadComponentSettings();
 
-				tt.Tick += new EventHandler(tt_Tick);
+				tmrsettings.Tick += new EventHandler(tmrsettings_Tick);
 				tmraddcredential.Tick += new EventHandler(tmraddcredential_Tick);
 
 				Splash getsplash = new Splash();

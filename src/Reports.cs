@@ -46,7 +46,7 @@ namespace UrlChecker
       private ArrayList myWorkers = new ArrayList();
 
       int counter = 0;
-      int counter1 = 0;
+      int missingDayFolders = 0;
       int success = 0;
       int error = 0;
       int notfound = 0;
@@ -183,7 +183,7 @@ namespace UrlChecker
                 day = 0;
                 getresult(savepath,day);
                 // If savepath is empty or its folders hold no matching rows, this loop runs until
-                // counter1 passes 500. That is about 501 days of probing that finds nothing.
+                // missingDayFolders passes 500. That is about 501 days of probing that finds nothing.
                 while (!completed)
                 {
                     day = day + 1;
@@ -397,10 +397,10 @@ namespace UrlChecker
              }
              else
              {
-                 // counter1 counts missing day folders in total and is never reset, so the 500-day
+                 // missingDayFolders counts missing day folders in total and is never reset, so the 500-day
                  // cutoff applies only to the first load.
-                 counter1++;
-                 if (counter1 > 500)
+                 missingDayFolders++;
+                 if (missingDayFolders > 500)
                  {
                      completed = true;
 
