@@ -155,7 +155,7 @@ namespace UrlChecker
             Appearance appearance37 = new Appearance();
             ButtonTool tmnuAbout1 = new ButtonTool("About");
             Appearance appearance38 = new Appearance();
-            PopupMenuTool SaveReportAsbar = new PopupMenuTool("Openbar");
+            PopupMenuTool openbar = new PopupMenuTool("Openbar");
             Appearance appearance39 = new Appearance();
             ButtonTool addnewbar = new ButtonTool("addnew");
             ButtonTool OpenFromFilebar = new ButtonTool("OpenFromFile");
@@ -177,7 +177,7 @@ namespace UrlChecker
             Appearance appearance44 = new Appearance();
             ButtonTool tmnuValidate1 = new ButtonTool("Validatebar");
             Appearance appearance45 = new Appearance();
-            ButtonTool tmnuact = new ButtonTool("Helpbar");
+            ButtonTool helpbar1 = new ButtonTool("Helpbar");
             Appearance appearance46 = new Appearance();
             PopupMenuTool popupMenuTool12 = new PopupMenuTool("File");
             ButtonTool tmnuOpenProfile = new ButtonTool("OpenProfile");
@@ -204,9 +204,9 @@ namespace UrlChecker
             Appearance appearance52 = new Appearance();
             ButtonTool tmnuOpenFromFolder = new ButtonTool("OpenFromFolder");
             Appearance appearance53 = new Appearance();
-            ButtonTool UltraToolbarsManager1_Toolbars_Dock_Area_Right = new ButtonTool("Cancel");
+            ButtonTool tmnuCancel1 = new ButtonTool("Cancel");
             Appearance appearance54 = new Appearance();
-            ButtonTool tmnutoolClear = new ButtonTool("addnew");
+            ButtonTool tmnuAddNew = new ButtonTool("addnew");
             Appearance appearance55 = new Appearance();
             ButtonTool cmnureport = new ButtonTool("Report");
             Appearance appearance56 = new Appearance();
@@ -219,15 +219,15 @@ namespace UrlChecker
             Appearance appearance60 = new Appearance();
             ButtonTool tmnuAdd = new ButtonTool("AddUrl");
             Appearance appearance61 = new Appearance();
-            ButtonTool UltraToolbarsManager1_Toolbars_Dock_Area_Right1 = new ButtonTool("Copy");
+            ButtonTool tmnuCopy2 = new ButtonTool("Copy");
             Appearance appearance62 = new Appearance();
             ButtonTool cmnuValidateSel1 = new ButtonTool("SpecificValidate");
             Appearance appearance63 = new Appearance();
-            ButtonTool tmnuBrowseToFolder2 = new ButtonTool("Clear");
+            ButtonTool tmnuClear1 = new ButtonTool("Clear");
             Appearance appearance64 = new Appearance();
             ButtonTool saveProfilesbar = new ButtonTool("SaveProfiles");
             Appearance appearance65 = new Appearance();
-            ButtonTool tmnuOpenProfile1 = new ButtonTool("Add/EditCrendentials");
+            ButtonTool tmnuAddEditCrendentials1 = new ButtonTool("Add/EditCrendentials");
             Appearance appearance66 = new Appearance();
             ButtonTool tmnuAct1 = new ButtonTool("Activity");
             Appearance appearance67 = new Appearance();
@@ -513,16 +513,16 @@ namespace UrlChecker
             tmnuAbout1.SharedProps.Category = resources.GetString("resource.Category7");
             tmnuAbout1.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption7");
             appearance39.Image = resources.GetObject("appearance39.Image");
-            SaveReportAsbar.SharedProps.AppearancesSmall.Appearance = appearance39;
-            SaveReportAsbar.SharedProps.Caption = resources.GetString("resource.Caption9");
-            SaveReportAsbar.SharedProps.Category = resources.GetString("resource.Category8");
-            SaveReportAsbar.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption8");
-            SaveReportAsbar.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText");
+            openbar.SharedProps.AppearancesSmall.Appearance = appearance39;
+            openbar.SharedProps.Caption = resources.GetString("resource.Caption9");
+            openbar.SharedProps.Category = resources.GetString("resource.Category8");
+            openbar.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption8");
+            openbar.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText");
             addnewbar.InstanceProps.IsFirstInGroup = true;
             OpenFromFilebar.InstanceProps.IsFirstInGroup = true;
             OpenFromURLbar.InstanceProps.IsFirstInGroup = true;
             OpenFromFolderbar.InstanceProps.IsFirstInGroup = true;
-            SaveReportAsbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            openbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             addnewbar,
             OpenFromFilebar,
             OpenFromURLbar,
@@ -565,11 +565,11 @@ namespace UrlChecker
             tmnuValidate1.SharedProps.Category = resources.GetString("resource.Category14");
             tmnuValidate1.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption14");
             appearance46.Image = resources.GetObject("appearance46.Image");
-            tmnuact.SharedProps.AppearancesSmall.Appearance = appearance46;
-            tmnuact.SharedProps.Caption = resources.GetString("resource.Caption16");
-            tmnuact.SharedProps.Category = resources.GetString("resource.Category15");
-            tmnuact.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption15");
-            tmnuact.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
+            helpbar1.SharedProps.AppearancesSmall.Appearance = appearance46;
+            helpbar1.SharedProps.Caption = resources.GetString("resource.Caption16");
+            helpbar1.SharedProps.Category = resources.GetString("resource.Category15");
+            helpbar1.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption15");
+            helpbar1.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
             popupMenuTool12.SharedProps.Caption = resources.GetString("resource.Caption17");
             popupMenuTool12.SharedProps.Category = resources.GetString("resource.Category16");
             popupMenuTool12.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption16");
@@ -621,12 +621,12 @@ namespace UrlChecker
             tmnuOpenFromFolder.SharedProps.Caption = resources.GetString("resource.Caption24");
             tmnuOpenFromFolder.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption22");
             appearance54.Image = resources.GetObject("appearance54.Image");
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right.SharedProps.AppearancesSmall.Appearance = appearance54;
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right.SharedProps.Caption = resources.GetString("resource.Caption25");
+            tmnuCancel1.SharedProps.AppearancesSmall.Appearance = appearance54;
+            tmnuCancel1.SharedProps.Caption = resources.GetString("resource.Caption25");
             appearance55.Image = resources.GetObject("appearance55.Image");
-            tmnutoolClear.SharedProps.AppearancesSmall.Appearance = appearance55;
-            tmnutoolClear.SharedProps.Caption = resources.GetString("resource.Caption26");
-            tmnutoolClear.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText3");
+            tmnuAddNew.SharedProps.AppearancesSmall.Appearance = appearance55;
+            tmnuAddNew.SharedProps.Caption = resources.GetString("resource.Caption26");
+            tmnuAddNew.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText3");
             appearance56.Image = resources.GetObject("appearance56.Image");
             cmnureport.SharedProps.AppearancesLarge.Appearance = appearance56;
             appearance57.Image = resources.GetObject("appearance57.Image");
@@ -648,22 +648,22 @@ namespace UrlChecker
             tmnuAdd.SharedProps.AppearancesSmall.Appearance = appearance61;
             tmnuAdd.SharedProps.Caption = resources.GetString("resource.Caption31");
             appearance62.Image = resources.GetObject("appearance62.Image");
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right1.SharedProps.AppearancesSmall.Appearance = appearance62;
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right1.SharedProps.Caption = resources.GetString("resource.Caption32");
+            tmnuCopy2.SharedProps.AppearancesSmall.Appearance = appearance62;
+            tmnuCopy2.SharedProps.Caption = resources.GetString("resource.Caption32");
             appearance63.Image = resources.GetObject("appearance63.Image");
             cmnuValidateSel1.SharedProps.AppearancesSmall.Appearance = appearance63;
             cmnuValidateSel1.SharedProps.Caption = resources.GetString("resource.Caption33");
             cmnuValidateSel1.SharedProps.CustomizerCaption = resources.GetString("resource.CustomizerCaption23");
             appearance64.Image = resources.GetObject("appearance64.Image");
-            tmnuBrowseToFolder2.SharedProps.AppearancesSmall.Appearance = appearance64;
-            tmnuBrowseToFolder2.SharedProps.Caption = resources.GetString("resource.Caption34");
+            tmnuClear1.SharedProps.AppearancesSmall.Appearance = appearance64;
+            tmnuClear1.SharedProps.Caption = resources.GetString("resource.Caption34");
             appearance65.Image = resources.GetObject("appearance65.Image");
             saveProfilesbar.SharedProps.AppearancesSmall.Appearance = appearance65;
             saveProfilesbar.SharedProps.Caption = resources.GetString("resource.Caption35");
             appearance66.Image = resources.GetObject("appearance66.Image");
-            tmnuOpenProfile1.SharedProps.AppearancesSmall.Appearance = appearance66;
-            tmnuOpenProfile1.SharedProps.Caption = resources.GetString("resource.Caption36");
-            tmnuOpenProfile1.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText5");
+            tmnuAddEditCrendentials1.SharedProps.AppearancesSmall.Appearance = appearance66;
+            tmnuAddEditCrendentials1.SharedProps.Caption = resources.GetString("resource.Caption36");
+            tmnuAddEditCrendentials1.SharedProps.ToolTipText = resources.GetString("resource.ToolTipText5");
             appearance67.Image = resources.GetObject("appearance67.Image");
             tmnuAct1.SharedProps.AppearancesSmall.Appearance = appearance67;
             tmnuAct1.SharedProps.Caption = resources.GetString("resource.Caption37");
@@ -685,14 +685,14 @@ namespace UrlChecker
             tmnuRegister1,
             tmnuSupport1,
             tmnuAbout1,
-            SaveReportAsbar,
+            openbar,
             popupMenuTool11,
             XMLbar,
             HTMLbar,
             tmnuCopy,
             tmnuBrowseToFolder,
             tmnuValidate1,
-            tmnuact,
+            helpbar1,
             popupMenuTool12,
             tmnuOpenFromFile,
             tmnuOpenFromURL,
@@ -701,18 +701,18 @@ namespace UrlChecker
             tmnuGettingStarted1,
             tmnuSettings1,
             tmnuOpenFromFolder,
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right,
-            tmnutoolClear,
+            tmnuCancel1,
+            tmnuAddNew,
             cmnureport,
             tmnuValidate2,
             tmnuSavePDF1,
             tmnuDelete1,
             tmnuAdd,
-            UltraToolbarsManager1_Toolbars_Dock_Area_Right1,
+            tmnuCopy2,
             cmnuValidateSel1,
-            tmnuBrowseToFolder2,
+            tmnuClear1,
             saveProfilesbar,
-            tmnuOpenProfile1,
+            tmnuAddEditCrendentials1,
             tmnuAct1,
             openprofilebar,
             popupMenuTool14,
