@@ -188,7 +188,7 @@ namespace UrlChecker
             this.ultraTabControl2.UseOsThemes = Infragistics.Win.DefaultableBoolean.False; 
             XmlTextReader XmlReader = null;
             string dur = string.Empty, every="";
-            string n = "";
+            string fontSize = "";
             try
             {
                 cmbServer.Items.Clear();
@@ -234,9 +234,9 @@ namespace UrlChecker
                         txtthread.Text = XmlReader.ReadString();
                     if (XmlReader.Name == "fontsize")
                     {
-                        n = XmlReader.ReadString();
-                        txtfont.Text = n;
-                        trackBar1.Value = Convert.ToInt32(n);
+                        fontSize = XmlReader.ReadString();
+                        txtfont.Text = fontSize;
+                        trackBar1.Value = Convert.ToInt32(fontSize);
                     }
                     if (XmlReader.Name == "savelogs")
                     {
@@ -345,8 +345,8 @@ namespace UrlChecker
                     if (XmlReader.Name == "password")
                     {
                         byte[] encbytes = Convert.FromBase64String(XmlReader.ReadString().ToString());
-                        string decryptedpsd = Encoding.ASCII.GetString(encbytes);
-                        txtpassword.Text = decryptedpsd;
+                        string decodedpsd = Encoding.ASCII.GetString(encbytes);
+                        txtpassword.Text = decodedpsd;
                     }
                     if (XmlReader.Name == "emailsavetext")
                     {
@@ -439,8 +439,8 @@ namespace UrlChecker
                     if (XmlReader.Name == "mpassword")
                     {
                         byte[] encbytes = Convert.FromBase64String(XmlReader.ReadString().ToString());
-                        string decryptedpsd = Encoding.ASCII.GetString(encbytes);
-                        txtmpassword.Text = decryptedpsd;
+                        string decodedpsd = Encoding.ASCII.GetString(encbytes);
+                        txtmpassword.Text = decodedpsd;
                     }
                     
                 }
@@ -524,17 +524,17 @@ namespace UrlChecker
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(Path);
-                string path;
+                string smtpName;
                 XmlNodeList Nodes = doc.SelectNodes("/options/smtpsetting");
                 int i = 0;
                 DataRow dr;
                 foreach (XmlNode n in Nodes)
                 {
                     dr = dt.NewRow();
-                    path = n["smtpname"].InnerText;
+                    smtpName = n["smtpname"].InnerText;
                     i++;
                     dr["id"] = i.ToString();
-                    dr["values"] = path;
+                    dr["values"] = smtpName;
                     dt.Rows.Add(dr);
                 }
 
@@ -592,10 +592,10 @@ namespace UrlChecker
                 {
                     cmbshow.SelectedIndex = ds;
                 }
-                int A = cmbactivity.Items.IndexOf(showactivity);
-                if (A >= 0)
+                int activityIndex = cmbactivity.Items.IndexOf(showactivity);
+                if (activityIndex >= 0)
                 {
-                    cmbactivity.SelectedIndex = A;
+                    cmbactivity.SelectedIndex = activityIndex;
                 }
             }
            
@@ -608,15 +608,15 @@ namespace UrlChecker
             {
                 txtFileExtensions.Text = extension;
                 txtUserAgent.Text = userAgent;
-                int grd = cobTO.Items.IndexOf(timeOut);
-                if (grd >= 0)
+                int timeOutIndex = cobTO.Items.IndexOf(timeOut);
+                if (timeOutIndex >= 0)
                 {
-                    cobTO.SelectedIndex = grd;
+                    cobTO.SelectedIndex = timeOutIndex;
                 }
-                int gro = cobduration.Items.IndexOf(timeInterval);
-                if (gro >= 0)
+                int intervalIndex = cobduration.Items.IndexOf(timeInterval);
+                if (intervalIndex >= 0)
                 {
-                    cobduration.SelectedIndex = gro;
+                    cobduration.SelectedIndex = intervalIndex;
                 }
                 txtthread.Text = thread;
                 cbRedirection.Checked = Convert.ToBoolean(allowRedirection);
@@ -772,7 +772,7 @@ namespace UrlChecker
                     
                     DateTime cur = DateTime.Now;
                     cur = cur.AddDays(-days);
-                    DateTime dirrectory;
+                    DateTime folderDate;
  
 
                     DirectoryInfo[] folders = new DirectoryInfo(path).GetDirectories("*.*", SearchOption.TopDirectoryOnly);
@@ -780,8 +780,8 @@ namespace UrlChecker
                     {
                         try
                         {
-                            dirrectory = Convert.ToDateTime(info.Name);
-                            if (dirrectory <= cur)
+                            folderDate = Convert.ToDateTime(info.Name);
+                            if (folderDate <= cur)
                             {
                                 info.Delete(true);
                             }
@@ -809,13 +809,12 @@ namespace UrlChecker
             try 
 	        {	        
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\URLChecker Reports\\Error_Log";
-                DirectoryInfo di = new DirectoryInfo(path);
-                DateTime dirrectory;
+                DateTime fileDate;
                 string[] files = Directory.GetFiles(path);
                 foreach (string file in files)
                 {
                     FileInfo fi = new FileInfo(file);
-                    if (DateTime.TryParse(Path.GetFileNameWithoutExtension(file), out dirrectory) && dirrectory <= cur)
+                    if (DateTime.TryParse(Path.GetFileNameWithoutExtension(file), out fileDate) && fileDate <= cur)
                     {
                        fi.Delete();
                     } 
@@ -974,7 +973,7 @@ namespace UrlChecker
                         }
                         //Email id validation
                         string pattern = "^(([^<>()[\\]\\\\.,;:\\s@\\\"]+(\\.[^<>()[\\]\\\\.,;:\\s@\\\"]+)*)|(\\\".+\\\"))@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\])|(([a-zA-Z\\-0-9]+\\.)+[a-zA-Z]{2,}))$";
-                        Regex objAlphaPattern = new Regex(pattern);
+                        Regex objEmailPattern = new Regex(pattern);
                         System.Collections.ArrayList emailids = new System.Collections.ArrayList();
                         string[] collections = txttomail.Text.Split(new Char[] { ';', ',' });
                         int count = 0;
@@ -982,7 +981,7 @@ namespace UrlChecker
                         {
                             if (count < 5)
                             {                          
-                                if (objAlphaPattern.IsMatch(s))
+                                if (objEmailPattern.IsMatch(s))
                                 {
                                     emailids.Add(s);
                                     count++;
@@ -994,13 +993,13 @@ namespace UrlChecker
 
 
 
-                        byte[] first = Encoding.ASCII.GetBytes(txtemail.Text);
-                        string fromid = Convert.ToBase64String(first);
+                        byte[] fromBytes = Encoding.ASCII.GetBytes(txtemail.Text);
+                        string fromid = Convert.ToBase64String(fromBytes);
                         byte[] psd = Encoding.ASCII.GetBytes(txtpassword.Text);
                         string Password = Convert.ToBase64String(psd);
                         string concat = txtemail.Text + "@" + Convert.ToString(cmbServer.SelectedItem);
 
-                        if (objAlphaPattern.IsMatch(concat))
+                        if (objEmailPattern.IsMatch(concat))
                         {
                             Utilities.UpdateEmailSettings(chkenablemail.Checked, chkalerts.Checked, toemailids, fromid,
                                 Convert.ToString(cmbServer.SelectedItem), Password, chketext.Checked, chkexml.Checked,
@@ -1061,7 +1060,7 @@ namespace UrlChecker
 
                     //Email id validation
                     string pattern = "^(([^<>()[\\]\\\\.,;:\\s@\\\"]+(\\.[^<>()[\\]\\\\.,;:\\s@\\\"]+)*)|(\\\".+\\\"))@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\])|(([a-zA-Z\\-0-9]+\\.)+[a-zA-Z]{2,}))$";
-                    Regex objAlphaPattern = new Regex(pattern);
+                    Regex objEmailPattern = new Regex(pattern);
                     System.Collections.ArrayList emailids = new System.Collections.ArrayList();
                     string[] collections = txttomail.Text.Split(new Char[] { ';', ',' });
                     int count = 0;
@@ -1069,7 +1068,7 @@ namespace UrlChecker
                     {
                         if (count < 5)
                         {
-                            if (objAlphaPattern.IsMatch(s))
+                            if (objEmailPattern.IsMatch(s))
                             {
                                 emailids.Add(s);
                                 count++;
@@ -1080,11 +1079,10 @@ namespace UrlChecker
                     byte[] toemlids = Encoding.ASCII.GetBytes(txttomail.Text);
                     string toemailids = Convert.ToBase64String(toemlids);
 
-                    byte[] first = Encoding.ASCII.GetBytes(txtemail.Text);
-                    string fromid = Convert.ToBase64String(first);
+                    byte[] fromBytes = Encoding.ASCII.GetBytes(txtemail.Text);
+                    string fromid = Convert.ToBase64String(fromBytes);
                     byte[] psd = Encoding.ASCII.GetBytes(txtpassword.Text);
                     string Password = Convert.ToBase64String(psd);
-                    string concat = txtemail.Text + "@" + Convert.ToString(cmbServer.SelectedItem);
 
                     Utilities.UpdateEmailSettings(chkenablemail.Checked, chkalerts.Checked, toemailids, fromid,
                         Convert.ToString(cmbServer.SelectedItem), Password, chketext.Checked, chkexml.Checked,
@@ -1194,11 +1192,11 @@ namespace UrlChecker
 
                 MailMessage Email = new MailMessage();
                 string pattern = "^(([^<>()[\\]\\\\.,;:\\s@\\\"]+(\\.[^<>()[\\]\\\\.,;:\\s@\\\"]+)*)|(\\\".+\\\"))@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\])|(([a-zA-Z\\-0-9]+\\.)+[a-zA-Z]{2,}))$";
-                Regex objAlphaPattern = new Regex(pattern);
+                Regex objEmailPattern = new Regex(pattern);
                 string servertype = cmbServer.SelectedItem.ToString();
                 string concat = txtemail.Text + "@" + cmbServer.SelectedItem.ToString();
                 Email.From = new MailAddress("info@mailsender.example");
-                if (objAlphaPattern.IsMatch(concat))
+                if (objEmailPattern.IsMatch(concat))
                 {
                     Email.To.Add(concat);
                 }
@@ -1217,8 +1215,8 @@ namespace UrlChecker
                 XmlNodeList Nodes = doc.SelectNodes("/options/smtpsetting");
                 foreach (XmlNode n in Nodes)
                 {
-                    string path = n["smtpname"].InnerText;
-                    if (path == servertype)
+                    string smtpName = n["smtpname"].InnerText;
+                    if (smtpName == servertype)
                     {
                         smtpserver = n["smtpserver"].InnerText;
                     }
@@ -1257,7 +1255,7 @@ namespace UrlChecker
         {
             try
             {
-                string pass = "";
+                string verified = "";
                 string from = "";
                 string serv = "";
                 string psd = "";
@@ -1268,7 +1266,7 @@ namespace UrlChecker
                 xmlDocument.XmlResolver = null;
                 xmlDocument.Load(fullPath);
                 XmlNode xmlNodetest = xmlDocument.SelectSingleNode("/Options/verifyemail");
-                pass = xmlNodetest.InnerText.ToString();
+                verified = xmlNodetest.InnerText.ToString();
 
                 XmlNode xmlNodeemail = xmlDocument.SelectSingleNode("/Options/fromemailid");
                 from = xmlNodeemail.InnerText.ToString();
@@ -1280,9 +1278,9 @@ namespace UrlChecker
                 psd = xmlNodepass.InnerText.ToString();
 
                 byte[] encbytes = Convert.FromBase64String(from);
-                string de = Encoding.ASCII.GetString(encbytes);
+                string decodedfrom = Encoding.ASCII.GetString(encbytes);
                 byte[] encbytes2 = Convert.FromBase64String(psd);
-                string de2 = Encoding.ASCII.GetString(encbytes2);
+                string decodedpsd = Encoding.ASCII.GetString(encbytes2);
 
 
                 SaveGeneralSettings();
@@ -1296,9 +1294,9 @@ namespace UrlChecker
                 }
                 if (success && chkenablemail.Checked)
                 {
-                    if (pass.ToString().ToLower() == "true")
+                    if (verified.ToString().ToLower() == "true")
                     {
-                        if (txtemail.Text == de && Convert.ToString(cmbServer.SelectedItem) == serv && txtpassword.Text == de2)
+                        if (txtemail.Text == decodedfrom && Convert.ToString(cmbServer.SelectedItem) == serv && txtpassword.Text == decodedpsd)
                         {
                             success = true;
                         }
@@ -1452,9 +1450,9 @@ namespace UrlChecker
                         {
                             MailMessage Email = new MailMessage();
                             string pattern = "^(([^<>()[\\]\\\\.,;:\\s@\\\"]+(\\.[^<>()[\\]\\\\.,;:\\s@\\\"]+)*)|(\\\".+\\\"))@((\\[[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\])|(([a-zA-Z\\-0-9]+\\.)+[a-zA-Z]{2,}))$";
-                            Regex objAlphaPattern = new Regex(pattern);
+                            Regex objEmailPattern = new Regex(pattern);
                             Email.From = new MailAddress("info@mailsender.example");
-                            if (objAlphaPattern.IsMatch(fromemail))
+                            if (objEmailPattern.IsMatch(fromemail))
                             {
                                 Email.To.Add(fromemail);
                             }
@@ -1472,12 +1470,12 @@ namespace UrlChecker
                             XmlDocument doc = new XmlDocument();
                             doc.XmlResolver = null;
                             doc.Load(Path);
-                            string path;
+                            string smtpName;
                             XmlNodeList Nodes = doc.SelectNodes("/options/smtpsetting");
                             foreach (XmlNode n in Nodes)
                             {
-                                path = n["smtpname"].InnerText;
-                                if (path == fromemail.Substring(fromemail.LastIndexOf('@') + 1))
+                                smtpName = n["smtpname"].InnerText;
+                                if (smtpName == fromemail.Substring(fromemail.LastIndexOf('@') + 1))
                                 {
                                     smtpserver = n["smtpserver"].InnerText;
                                 }
