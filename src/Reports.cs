@@ -31,7 +31,7 @@ namespace UrlChecker
       DataSet dresult = new DataSet();
       DataTable urlResultData;
       DataTable urlFilterData;
-      string check;
+      string dayFolder;
       DateTime dt = DateTime.Now;
       string input;
       string fontsize;
@@ -52,7 +52,7 @@ namespace UrlChecker
       int notfound = 0;
       int other = 0;
       bool completed;
-      bool close;
+      bool noRecords;
 
 
       string savepath;
@@ -225,7 +225,7 @@ namespace UrlChecker
 
                         // A value of true makes load_RunWorkerCompleted show "No Records Found" no
                         // matter how many rows the grid holds.
-                        close = true;
+                        noRecords = true;
                     }
                 }
             }
@@ -296,7 +296,7 @@ namespace UrlChecker
                     lblLoading.Text = "No Records Found";
                     lblLoading.Visible = true;
                 }
-                if (close)
+                if (noRecords)
                 {
                     this.dataGridView1.Visible = false;
                     lblLoading.Text = "No Records Found";
@@ -319,14 +319,13 @@ namespace UrlChecker
              // The folder name is the short date in the current culture with '/' turned into '-'.
              // With an en-US culture, 3 days before 5/14/2024 gives "5-11-2024". Log folders must
              // be named in the same culture.
-             check = dt.AddDays(-day).ToShortDateString();
-             check = check.Replace('/', '-');
-             savepath = savepath + "\\" + check;
+             dayFolder = dt.AddDays(-day).ToShortDateString();
+             dayFolder = dayFolder.Replace('/', '-');
+             savepath = savepath + "\\" + dayFolder;
             
              if (Directory.Exists(savepath))
              {
                  
-                DirectoryInfo di = new DirectoryInfo(savepath);
                 string contents = "";
                  string[] f = Directory.GetFiles(savepath);
                 foreach (string path in f)
@@ -540,14 +539,11 @@ namespace UrlChecker
       {
           try
           {
-              DataTable dt = new DataTable();
-              // Clone is overwritten straight away. ToTable alone produces a detached copy, rows
-              // in view.Sort order, that the grid binds to.
-              dt = view.Table.Clone();
-              dt = view.ToTable();
+              // ToTable produces a detached copy, rows in view.Sort order, that the grid binds to.
+              DataTable dt = view.ToTable();
               if (dt.Rows.Count > 0)
               {
-                  ((UltraGrid)this.dataGridView1).Invoke(new MethodInvoker(delegate
+                  this.dataGridView1.Invoke(new MethodInvoker(delegate
                   {
                       this.dataGridView1.Visible = true;
 
@@ -564,7 +560,7 @@ namespace UrlChecker
               }
               else
               {
-                  ((UltraGrid)this.dataGridView1).Invoke(new MethodInvoker(delegate
+                  this.dataGridView1.Invoke(new MethodInvoker(delegate
                   {
                       this.dataGridView1.Visible = false;
 
@@ -581,9 +577,7 @@ namespace UrlChecker
       {
           try
           {
-              DataTable dt=new DataTable();
-              dt = view.Table.Clone();
-              dt = view.ToTable();
+              DataTable dt = view.ToTable();
               if (dt.Rows.Count > 0)
               {
                   dataGridView1.Visible = true;
@@ -612,9 +606,7 @@ namespace UrlChecker
       {
           try
           {
-              DataTable dt = new DataTable();
-              dt = Filterview.Table.Clone();
-              dt = Filterview.ToTable();
+              DataTable dt = Filterview.ToTable();
               if (dt.Rows.Count > 0)
               {
                   dataGridView1.Visible = true;
@@ -749,12 +741,11 @@ namespace UrlChecker
         // Toolbar Events
       private void ultraToolbarsManager1_ToolClick(object sender, ToolClickEventArgs e)
       {
-          string returnvalue = null;
           // The keys are upper-cased with the invariant culture so the switch matches "Export
           // XML", "ExportText" and others no matter what the current culture is. The cases below
           // must stay upper case.
-          returnvalue = e.Tool.Key.ToUpper(CultureInfo.InvariantCulture);
-          ProcessUserMenuChoices(returnvalue);
+          string toolKey = e.Tool.Key.ToUpper(CultureInfo.InvariantCulture);
+          ProcessUserMenuChoices(toolKey);
 
 
       }
@@ -954,7 +945,7 @@ namespace UrlChecker
       {
           try
           {
-              DataTable dt = new DataTable();
+              DataTable dt;
               // A non-empty filter table is taken to be the current view. A filter that matched
               // nothing falls back to the full result, so the export can differ from what the grid
               // shows.
@@ -1116,10 +1107,10 @@ namespace UrlChecker
               // PDF export only goes ahead when HKLM\Software\Adobe\Acrobat Reader exists.
               // iTextSharp itself does not need it; the check only makes sure the viewer opened
               // after saving is there.
-              RegistryKey adobereader = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software").OpenSubKey("Adobe");
-              if (adobereader != null)
+              RegistryKey adobeKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software").OpenSubKey("Adobe");
+              if (adobeKey != null)
               {
-                  RegistryKey key = adobereader.OpenSubKey("Acrobat Reader");
+                  RegistryKey key = adobeKey.OpenSubKey("Acrobat Reader");
                   if (key != null)
                   {
 
@@ -1142,7 +1133,7 @@ namespace UrlChecker
                           document.AddAuthor("Me");
                           // step 3: we open the document
                           document.Open();
-                          DataTable dt = new DataTable();
+                          DataTable dt;
                           if (urlFilterData.Rows.Count > 0)
                           {
                               dt = urlFilterData;
@@ -1187,9 +1178,9 @@ namespace UrlChecker
           string path = "";
           try
           {
-              string registrypath = System.Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\" + "Options.xml";
+              string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + "\\Welmetix.com\\URLChecker 3.0\\v3.0\\" + "Options.xml";
               XmlDocument xDoc = new XmlDocument();
-              xDoc.Load(registrypath);
+              xDoc.Load(optionsPath);
               XmlNode nodesavelog = xDoc.SelectSingleNode("/Options/saveLogslocation");
               path = nodesavelog.InnerText;
               if (!string.IsNullOrEmpty(path))
@@ -1413,10 +1404,8 @@ namespace UrlChecker
           // Row 0, the column-name row, repeats at the top of every page the table runs onto.
           pdfTable.HeaderRows = 1;
           pdfTable.DefaultCell.BorderWidth = 1;
-          int counter = 0;
           foreach (DataRow row in table.Rows)
           {
-              counter = counter + 1;
               foreach (object cell in row.ItemArray)
               {
                   pdfTable.AddCell(FormatPhrase(cell.ToString()));
@@ -1456,11 +1445,11 @@ namespace UrlChecker
           {
               DateTime fromTime = dateTimePicker1.Value;
               CultureInfo ci = CultureInfo.CurrentCulture;
-              String ShortYearPattern = ci.DateTimeFormat.ShortDatePattern.ToString();
+              String shortDatePattern = ci.DateTimeFormat.ShortDatePattern.ToString();
               // The value is formatted with the current culture's short date pattern but with
               // invariant month names, then parsed back with Convert.ToDateTime in the current
               // culture. This drops the time of day, so the From date starts at midnight.
-              String strfromDate = fromTime.ToString(ShortYearPattern, CultureInfo.InvariantCulture);
+              String strfromDate = fromTime.ToString(shortDatePattern, CultureInfo.InvariantCulture);
               fromvalue = Convert.ToDateTime(strfromDate);
               
               // A From date later than now or later than To is moved to one day before To.
@@ -1487,8 +1476,8 @@ namespace UrlChecker
           {
               DateTime toTime = dateTimePicker2.Value;
               CultureInfo ci = CultureInfo.CurrentCulture;
-              String ShortYearPattern = ci.DateTimeFormat.ShortDatePattern.ToString();
-              String strtoDate = toTime.ToString(ShortYearPattern, CultureInfo.InvariantCulture);
+              String shortDatePattern = ci.DateTimeFormat.ShortDatePattern.ToString();
+              String strtoDate = toTime.ToString(shortDatePattern, CultureInfo.InvariantCulture);
               // Stripping the time means the To date compares as midnight, so today's date never
               // counts as a future date.
               tovalue = Convert.ToDateTime(strtoDate);
@@ -1621,7 +1610,6 @@ namespace UrlChecker
               if (Directory.Exists(savepath))
               {
 
-                  DirectoryInfo di = new DirectoryInfo(savepath);
                   string contents = "";
                   string[] f = Directory.GetFiles(savepath);
                   foreach (string path in f)
