@@ -76,8 +76,8 @@ namespace UrlChecker
         private void AddUrls()
         {
             string ExistURL = "";
-            string tempURL1 = "";
-            bool UrlFlag = false;
+            string prefixedURL = "";
+            bool alreadyAdded = false;
             try
             {
                 // The gray sample that Leave puts in an empty box is no input.
@@ -87,9 +87,9 @@ namespace UrlChecker
                 }
                 else
                 {
-                    tempURL1 = PrefixHTTP(txturl.Text);
+                    prefixedURL = PrefixHTTP(txturl.Text);
                     Regex r = GetURLRegex();
-                    Match m = r.Match(tempURL1);
+                    Match m = r.Match(prefixedURL);
                     if (m.Success)
                     {
                         if (urlslist.Text == "")
@@ -109,10 +109,10 @@ namespace UrlChecker
                             {
                                 if (m.Value == Splitexisturl[j].ToString())
                                 {
-                                    UrlFlag =true;
+                                    alreadyAdded =true;
                                 }
                                }
-                            if (!UrlFlag)
+                            if (!alreadyAdded)
                             {
                                 urlslist.Text = urlslist.Text + System.Environment.NewLine + m.Value;
                             }
@@ -158,14 +158,11 @@ namespace UrlChecker
             string strRegex = GetURLPattern();
             // IgnorePatternWhitespace means literal spaces in the resource pattern must be escaped
             // to match.
-            Regex Rex = new Regex(strRegex, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
-            return Rex;
+            return new Regex(strRegex, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
         }
         private static string GetURLPattern()
         {
-            string strPattern = UrlChecker.UrlCheckerResources.UrlPattern;
-
-             return strPattern;
+            return UrlChecker.UrlCheckerResources.UrlPattern;
         }
         private void txturl_KeyPress(object sender, KeyPressEventArgs e)
         {

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Resources;
 
 
 namespace UrlChecker
@@ -188,8 +187,6 @@ namespace UrlChecker
 		/// </summary>
 		private void btnValidate_Click(object sender, System.EventArgs e)
 		{
-			ResourceManager rm = new ResourceManager(typeof(Folder));
-
 			if (txtExtensions.Text.Trim() == string.Empty)
 			{
 				MessageBox.Show(UrlCheckerResources.FileExtension, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

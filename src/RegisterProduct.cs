@@ -218,13 +218,13 @@ namespace UrlChecker
              */
             ResourceManager RM = new ResourceManager(this.GetType());
             Assembly MyAssembly = Assembly.GetExecutingAssembly();
-            AssemblyCopyrightAttribute myCompanyQuote = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyCopyrightAttribute));
+            AssemblyCopyrightAttribute copyrightAttribute = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyCopyrightAttribute));
             
            
                 lblPname.Text = "Welmetix.com URL Checker";
                 // The label text is a resource prefix followed by the assembly's product version.
                 lblBuildNO.Text = RM.GetString("VersionText") + Application.ProductVersion.ToString();
-                lblCopyright.Text = myCompanyQuote.Copyright.ToString();
+                lblCopyright.Text = copyrightAttribute.Copyright.ToString();
 
                 #endregion
                 try

@@ -370,8 +370,8 @@ namespace UrlChecker
 			XmlNode TimeOutNode = doc.SelectSingleNode("/Options/TimeOut");
 			TimeOutNode.InnerText = timeOut.ToString();
 
-			XmlNode TimeNode = doc.SelectSingleNode("/Options/User-Agent");
-			TimeNode.InnerText = userAgent.ToString();
+			XmlNode userAgentNode = doc.SelectSingleNode("/Options/User-Agent");
+			userAgentNode.InnerText = userAgent.ToString();
 
 			XmlNode FileExtNode = doc.SelectSingleNode("/Options/FileExtensions");
 			FileExtNode.InnerText = fileExtensions.ToString();
@@ -543,8 +543,8 @@ namespace UrlChecker
 
 			string optionsPath = Path.Combine(validatorPath, "Options.xml");
 			bool bFileExists = System.IO.File.Exists(optionsPath);
-			bool timeOut = false;
-			bool timeInterval = false;
+			bool hasTimeOut = false;
+			bool hasTimeInterval = false;
 			if (bFileExists)
 			{
 				XmlDocument doc = new XmlDocument();
@@ -559,12 +559,12 @@ namespace UrlChecker
 					XmlNode timeOutNode = doc.SelectSingleNode("//TimeOut");
 					if (timeOutNode != null)
 					{
-						timeOut = true;
+						hasTimeOut = true;
 					}
 					XmlNode timeIntervalNode = doc.SelectSingleNode("//TimeInterval");
 					if (timeIntervalNode != null)
 					{
-						timeInterval = true;
+						hasTimeInterval = true;
 					}
 				}
 				catch (Exception Ex)
@@ -578,7 +578,7 @@ namespace UrlChecker
 			}
 			// Regenerating replaces every stored setting, not just the missing ones. Timeout
 			// becomes "10", interval becomes "1", and logs go under the user's Documents folder.
-			if (!bFileExists || !timeOut || !timeInterval)
+			if (!bFileExists || !hasTimeOut || !hasTimeInterval)
 			{
 				// SpecialFolder.Personal is the user's Documents folder.
 				string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\URLChecker Reports\Log History";
