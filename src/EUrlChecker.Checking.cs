@@ -140,13 +140,13 @@ namespace UrlChecker
                         string ereport = "";
                         try
                         {
-                            string extracontent = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                            string emailurl = System.Environment.GetEnvironmentVariable("appdata") + extracontent + "Options.xml";
+                            string appDataPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                            string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appDataPath + "Options.xml";
                             XmlDocument xml = new XmlDocument();
                             // A null resolver stops the document from fetching external DTDs or
                             // entities.
                             xml.XmlResolver = null;
-                            xml.Load(emailurl);
+                            xml.Load(optionsPath);
                             XmlNode xn = xml.SelectSingleNode("/Options/ereport");
                             ereport = xn.InnerText;
                         }
@@ -240,7 +240,7 @@ namespace UrlChecker
                             // startthreadno is a zero-based grid row index. In the result table's
                             // column order, cell 1 is URL and cells 5–8 are USERNAME, PASSWORD,
                             // DOMAIN and AUTH.
-                            AddToValidationJobs(ugResultTeller.Rows[startthreadno].Cells[1].Text, Convert.ToInt32(startthreadno), ugResultTeller.Rows[startthreadno].Cells[5].Text, ugResultTeller.Rows[startthreadno].Cells[6].Text, ugResultTeller.Rows[startthreadno].Cells[7].Text, ugResultTeller.Rows[startthreadno].Cells[8].Text);
+                            AddToValidationJobs(ugResultTeller.Rows[startthreadno].Cells[1].Text, startthreadno, ugResultTeller.Rows[startthreadno].Cells[5].Text, ugResultTeller.Rows[startthreadno].Cells[6].Text, ugResultTeller.Rows[startthreadno].Cells[7].Text, ugResultTeller.Rows[startthreadno].Cells[8].Text);
                         }
                         startthreadno = startthreadno + 1;
                     }
@@ -391,17 +391,17 @@ namespace UrlChecker
                     StreamReader sr = new StreamReader(inputFileName);
                     while ((strLine = sr.ReadLine()) != null)
                     {
-                        Match urlMatchCollection = null;
+                        Match urlMatch = null;
 
                         // Match returns only the first address on the line; further ones on the
                         // same line are dropped.
-                        urlMatchCollection = urlRegexObj.Match(strLine);
+                        urlMatch = urlRegexObj.Match(strLine);
                         int intCounting = ugResultTeller.Rows.Count;
 
-                        if (string.IsNullOrEmpty(urlMatchCollection.Value) == false)
+                        if (string.IsNullOrEmpty(urlMatch.Value) == false)
                         {
                             intCounting++;
-                            AddToResultTable(intCounting, urlMatchCollection.Value, inputFileName);
+                            AddToResultTable(intCounting, urlMatch.Value, inputFileName);
                         }
                     }
                     sr.Close();
@@ -454,8 +454,8 @@ namespace UrlChecker
                     {
                         // Remaining equals total rows minus checked so far; for example, 20 loaded
                         // with 7 checked shows 13.
-                        int TotalCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
-                        UpdateLabelMessage(lblURLS2CHECKC, TotalCount.ToString());
+                        int remainingCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
+                        UpdateLabelMessage(lblURLS2CHECKC, remainingCount.ToString());
                     }
                 }
             }
@@ -563,9 +563,7 @@ namespace UrlChecker
 
         private static string GetURLPattern()
         {
-            string urlPattern = UrlCheckerResources.UrlPattern;
-
-            return urlPattern;
+            return UrlCheckerResources.UrlPattern;
         }
 
         private static Regex GetURLRegex()
@@ -592,12 +590,10 @@ namespace UrlChecker
         /// <param name="strStatusString"></param>
         /// <remarks></remarks>
 
-        private void URLCheckerStatus(int Counter, string statuscode, string strStatusString, KeyProperties currentsate)
+        private void URLCheckerStatus(int Counter, string statuscode, string strStatusString, KeyProperties currentState)
         {
             try
             {
-                int thraedid = System.Threading.Thread.CurrentThread.ManagedThreadId;
-
                 // A null code from the validator is shown as the unknown-error message in both
                 // columns.
                 if (statuscode == null)
@@ -622,7 +618,7 @@ namespace UrlChecker
                         UpdateLabelMessage(lblFoundCount, intFoundCount.ToString());
                     }
 
-                    SendSucessalert(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "");
+                    SendSucessalert(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "");
                 }
                 else if (statuscode.Trim() == "404")
                 {
@@ -633,8 +629,8 @@ namespace UrlChecker
                         UpdateLabelMessage(lblNotFoundCount, intNFoundCount.ToString());
                     }
 
-                    sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
-                    sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
+                    sendalerts(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
+                    sendtomemory(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
                 }
                 else
                 {
@@ -645,8 +641,8 @@ namespace UrlChecker
                         UpdateLabelMessage(lblOthersCount, intOthersCount.ToString());
                     }
 
-                    sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
-                    sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
+                    sendalerts(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
+                    sendtomemory(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
                 }
 
                 // The checked count and the remaining label are updated for every result, whatever
@@ -659,8 +655,8 @@ namespace UrlChecker
 
                     if (lblTotalURLsC.Text != string.Empty)
                     {
-                        int TotalCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
-                        UpdateLabelMessage(lblURLS2CHECKC, TotalCount.ToString());
+                        int remainingCount = Convert.ToInt32(lblTotalURLsC.Text.Trim(), CultureInfo.InvariantCulture) - iCheckedCount;
+                        UpdateLabelMessage(lblURLS2CHECKC, remainingCount.ToString());
                     }
                 }
             }
@@ -678,11 +674,11 @@ namespace UrlChecker
         /// Single-URL variant: it colours the row and logs to the console but leaves the found,
         /// not-found, others and checked counts untouched.
         /// </summary>
-        private void URLCheckerSingleStatus(int Counter, string statuscode, string strStatusString, KeyProperties currentsate)
+        private void URLCheckerSingleStatus(int Counter, string statuscode, string strStatusString, KeyProperties currentState)
         {
             try
             {
-                int thraedid = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                int threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
 
                 if (statuscode == null)
                 {
@@ -700,25 +696,25 @@ namespace UrlChecker
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Green, Counter);
 
-                    WriteToActivityConsole("URL Checking", "Thread Id is " + thraedid + "; " + currentsate.Address.ToString() + "; Ok");
-                    SendSucessalert(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "");
+                    WriteToActivityConsole("URL Checking", "Thread Id is " + threadId + "; " + currentState.Address.ToString() + "; Ok");
+                    SendSucessalert(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "");
                 }
                 else if (statuscode.Trim() == "404")
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Black, Counter);
-                    WriteToActivityConsole("URL Checking", "Thread Id is " + thraedid + "; " + currentsate.Address.ToString() + "; Not Found");
+                    WriteToActivityConsole("URL Checking", "Thread Id is " + threadId + "; " + currentState.Address.ToString() + "; Not Found");
 
-                    sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
-                    sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
+                    sendalerts(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
+                    sendtomemory(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Page Not Found");
 
                 }
                 else
                 {
                     UpdateRowStatusColor(System.Drawing.Color.Red, Counter);
-                    WriteToActivityConsole("URL Checking", "Thread Id is " + thraedid + "; " + currentsate.Address.ToString() + "; Error");
+                    WriteToActivityConsole("URL Checking", "Thread Id is " + threadId + "; " + currentState.Address.ToString() + "; Error");
 
-                    sendalerts(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
-                    sendtomemory(currentsate.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
+                    sendalerts(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
+                    sendtomemory(currentState.Address.ToString(), statuscode, strStatusString, rundatetime, "Error");
                 }
             }
             catch (DataException ex)
@@ -812,9 +808,7 @@ namespace UrlChecker
                     objUrlValidator.TimeOut = requestTimeOut;
                     objUrlValidator.AllowRedirection = allowRedirection;
                     objUrlValidator.UserAgent = defaultUserAgent;
-                    UrlStatus objLink = new UrlStatus();
-
-                    objLink = objUrlValidator.GetURLStatus(InputState);
+                    UrlStatus objLink = objUrlValidator.GetURLStatus(InputState);
                     statuscode = objLink.HTTPStatus;
                     strStatusString = objLink.StatusDescription;
                 }
@@ -856,13 +850,12 @@ namespace UrlChecker
                 if (InputState.Address != null)
                 {
                     UrlValidator objUrlValidator = new UrlValidator();
-                    UrlStatus objLink = new UrlStatus();
 
                     // Datafetch in the option form to executed in Url_Validator
                     objUrlValidator.TimeOut = requestTimeOut;
                     objUrlValidator.AllowRedirection = allowRedirection;
                     objUrlValidator.UserAgent = defaultUserAgent;
-                    objLink = objUrlValidator.GetURLStatus(InputState.Address);
+                    UrlStatus objLink = objUrlValidator.GetURLStatus(InputState.Address);
                     statuscode = objLink.HTTPStatus;
                     strStatusString = objLink.StatusDescription;
                 }
@@ -997,13 +990,13 @@ namespace UrlChecker
                 // value skips it.
                 if (userthread != "" && userthread.ToLower() == "false")
                 {
-                    using (Microsoft.Win32.RegistryKey processor_name = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", false))
+                    using (Microsoft.Win32.RegistryKey processorKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", false))
                     {
-                        if (processor_name != null)
+                        if (processorKey != null)
                         {
                             // A missing ~MHz value yields an empty string, which Convert.ToInt32
                             // rejects, so the catch falls back to 4 threads.
-                            this.processorspeed = Convert.ToInt32(processor_name.GetValue("~MHz", "").ToString());
+                            this.processorspeed = Convert.ToInt32(processorKey.GetValue("~MHz", "").ToString());
                             // Integer division to whole GHz. For example, 2400 MHz gives 2 and 3
                             // threads, 3600 gives 3 and 5 threads, and 1000 gives 0 and 1 thread.
                             processorspeed = processorspeed / 1024;
@@ -1028,7 +1021,7 @@ namespace UrlChecker
                                 defaultthread = 4;
                             }
 
-                            processor_name.Close();
+                            processorKey.Close();
                         }
                         else
                         {
@@ -1048,16 +1041,16 @@ namespace UrlChecker
             {
                 if (userthread != "" && userthread.ToLower() == "false")
                 {
-                    string extracontent = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                    string url = System.Environment.GetEnvironmentVariable("appdata") + extracontent + "Options.xml";
+                    string appDataPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                    string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appDataPath + "Options.xml";
                     XmlDocument xml = new XmlDocument();
                     xml.XmlResolver = null;
-                    xml.Load(url);
+                    xml.Load(optionsPath);
                     XmlNode xn = xml.SelectSingleNode("/Options/userthread");
                     xn.InnerText = "True";
                     XmlNode xm = xml.SelectSingleNode("/Options/Thread");
                     xm.InnerText = defaultthread.ToString();
-                    xml.Save(url);
+                    xml.Save(optionsPath);
                 }
             }
             catch (Exception)
@@ -1104,7 +1097,7 @@ namespace UrlChecker
 
                     if (objXMLTextReader.Name == "User-Agent")
                     {
-                        defaultUserAgent = objXMLTextReader.ReadString().ToString();
+                        defaultUserAgent = objXMLTextReader.ReadString();
                     }
 
                     if (objXMLTextReader.Name == "savelogs")
@@ -1114,20 +1107,20 @@ namespace UrlChecker
 
                     if (objXMLTextReader.Name == "saveLogslocation")
                     {
-                        savelogslocation = objXMLTextReader.ReadString().ToString();
+                        savelogslocation = objXMLTextReader.ReadString();
                     }
 
                     if (objXMLTextReader.Name == "TimeInterval")
                     {
-                        interval = objXMLTextReader.ReadString().ToString();
+                        interval = objXMLTextReader.ReadString();
                     }
                     if (objXMLTextReader.Name == "fontsize")
                     {
-                        fontsize = objXMLTextReader.ReadString().ToString();
+                        fontsize = objXMLTextReader.ReadString();
                     }
                     if (objXMLTextReader.Name == "userthread")
                     {
-                        userthread = objXMLTextReader.ReadString().ToString();
+                        userthread = objXMLTextReader.ReadString();
                     }
                     if (objXMLTextReader.Name == "authenticate")
                     {
@@ -1172,10 +1165,10 @@ namespace UrlChecker
 
                     try
                     {
-                        WriteToActivityConsole("Browse URL", "Browsed URL: " + ((object)ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn)).ToString());
+                        WriteToActivityConsole("Browse URL", "Browsed URL: " + ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn).ToString());
                         // The desktop's opener opens the URL in the default browser; any failure
                         // shows the message instead.
-                        Utilities.OpenWithDesktop(((object)ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn)).ToString());
+                        Utilities.OpenWithDesktop(ugResultTeller.Selected.Rows[0].GetCellValue(urlColumn).ToString());
                     }
                     catch (Exception)
                     {

@@ -173,7 +173,6 @@ namespace UrlChecker
 										ShowActivityForm();
 										break;
 						}
-						int ASs = ugResultTeller.Rows.Count;
 				}
 				void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
 				{
@@ -362,7 +361,7 @@ namespace UrlChecker
 										ArrayList arrurllist = new ArrayList();
 
 										for (int i = 0; i < urlarray.Length; i++) {
-												arrurllist.Add(PrefixHTTP(urlarray[i].ToString()));
+												arrurllist.Add(PrefixHTTP(urlarray[i]));
 
 										}
 										GetURLData(arrurllist, "", "");
@@ -579,23 +578,20 @@ namespace UrlChecker
 										objSave.InitialDirectory = strPath;
 										if ((objSave.ShowDialog() == DialogResult.OK)) {
 												StringBuilder mystring = new StringBuilder();
-												DataTable resultTable = new DataTable();
-
-												resultTable = this.urlResultData.Clone();
-												resultTable = this.urlResultData;
-												foreach (DataRow ultraRow in resultTable.Rows) {
+												DataTable resultTable = this.urlResultData;
+												foreach (DataRow dataRow in resultTable.Rows) {
 
 														foreach (DataColumn col in resultTable.Columns) {
 																if (col.ColumnName != "PASSWORD") {
-																		mystring.Append(ultraRow[col].ToString() + "***");
+																		mystring.Append(dataRow[col].ToString() + "***");
 																} else {
-																		if (!string.IsNullOrEmpty(ultraRow[col].ToString())) {
+																		if (!string.IsNullOrEmpty(dataRow[col].ToString())) {
 
-																				byte[] encbuff = System.Text.Encoding.ASCII.GetBytes(ultraRow[col].ToString());
+																				byte[] encbuff = System.Text.Encoding.ASCII.GetBytes(dataRow[col].ToString());
 																				string encodedtext = Convert.ToBase64String(encbuff);
 																				mystring.Append(encodedtext + "***");
 																		} else {
-																				mystring.Append(ultraRow[col].ToString() + "***");
+																				mystring.Append(dataRow[col].ToString() + "***");
 																		}
 																}
 														}
@@ -625,7 +621,7 @@ namespace UrlChecker
 						objOpen.Filter = "URL Checker File Format(*.urlc)|*.urlc";
 						objOpen.InitialDirectory = strPath;
 						objOpen.FileName = "*.urlc";
-						StreamReader resulttable = null;
+						StreamReader profileReader = null;
 						try {
 								if (objOpen.ShowDialog() == DialogResult.OK) {
 										if (objOpen.FileName.EndsWith(".urlc")) {
@@ -633,11 +629,11 @@ namespace UrlChecker
 														urlResultData.Rows.Clear();
 												}
 												string rlLine = "";
-												resulttable = new StreamReader(objOpen.FileName, System.Text.Encoding.UTF8);
-												while ((rlLine = resulttable.ReadLine()) != null) {
+												profileReader = new StreamReader(objOpen.FileName, System.Text.Encoding.UTF8);
+												while ((rlLine = profileReader.ReadLine()) != null) {
 														if (!string.IsNullOrEmpty(rlLine)) {
-																string[] nextColumns = new string[] { "***" };
-																string[] arrayLine = rlLine.Split(nextColumns, StringSplitOptions.None);
+																string[] columnSeparators = new string[] { "***" };
+																string[] arrayLine = rlLine.Split(columnSeparators, StringSplitOptions.None);
 																DataRow dResult = urlResultData.NewRow();
 																dResult["ID"] = arrayLine[0];
 																dResult["URL"] = arrayLine[1];
@@ -645,10 +641,10 @@ namespace UrlChecker
 																dResult["STATUSDESCRIPTION"] = arrayLine[3];
 																dResult["LASTRUNTIME"] = arrayLine[4];
 																dResult["USERNAME"] = arrayLine[5];
-																if (string.IsNullOrEmpty(arrayLine[6].ToString())) {
+																if (string.IsNullOrEmpty(arrayLine[6])) {
 																		dResult["PASSWORD"] = arrayLine[6];
 																} else {
-																		byte[] encodedBytes = Convert.FromBase64String(arrayLine[6].ToString());
+																		byte[] encodedBytes = Convert.FromBase64String(arrayLine[6]);
 																		string decodedText = System.Text.Encoding.ASCII.GetString(encodedBytes);
 																		dResult["PASSWORD"] = decodedText;
 																}
@@ -660,8 +656,8 @@ namespace UrlChecker
 												}
 												ugResultTeller.DataSource = urlResultData;
 												ugResultTeller.DataBind();
-												resulttable.Close();
-												resulttable.Dispose();
+												profileReader.Close();
+												profileReader.Dispose();
 												WriteToActivityConsole("Open Profile", "Opened profile from - " + objOpen.FileName);
 										}
 								}
@@ -669,7 +665,7 @@ namespace UrlChecker
 								WriteToErrorFile(ex.ToString());
 						} finally {
 								// A short line ends the read early; the file is closed all the same.
-								if (resulttable != null) resulttable.Close();
+								if (profileReader != null) profileReader.Close();
 						}
 				}
 				#endregion

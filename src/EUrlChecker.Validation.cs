@@ -82,7 +82,7 @@ namespace UrlChecker
                         dr["STATUSDESCRIPTION"] = "";
                         dr["LASTRUNTIME"] = "";
                         dr["USERNAME"] = urlresult[5];
-                        if (string.IsNullOrEmpty(urlresult[6].ToString()))
+                        if (string.IsNullOrEmpty(urlresult[6]))
                         {
                             dr["PASSWORD"] = urlresult[6];
                         }
@@ -90,9 +90,9 @@ namespace UrlChecker
                         {
                             // A non-empty password field holds Base64 of ASCII bytes. An empty
                             // field is copied through without decoding.
-                            byte[] tts = Convert.FromBase64String(urlresult[6].ToString());
-                            string pp = System.Text.ASCIIEncoding.ASCII.GetString(tts);
-                            dr["PASSWORD"] = pp;
+                            byte[] passwordBytes = Convert.FromBase64String(urlresult[6]);
+                            string password = System.Text.ASCIIEncoding.ASCII.GetString(passwordBytes);
+                            dr["PASSWORD"] = password;
                         }
                         dr["DOMAIN"] = urlresult[7];
                         dr["AUTH"] = urlresult[8];

@@ -775,14 +775,14 @@ namespace UrlChecker
 				string ToolKey = null;
 				// Keys are upper-cased with the invariant culture so they match upper-case choices
 				// such as "OPENFROMFILE", which the link handlers also pass.
-				ToolKey = ((Infragistics.Win.UltraWinToolbars.ToolEventArgs)(e)).Tool.Key.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
+				ToolKey = e.Tool.Key.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
 				// A tool owned by neither a toolbar nor a menu is treated as a menu item.
 				bool isToolOwnedByToolbar = false;
-				if (((Infragistics.Win.UltraWinToolbars.ToolEventArgs)(e)).Tool.OwnerIsToolbar) 
+				if (e.Tool.OwnerIsToolbar) 
 				{
 					isToolOwnedByToolbar = true;
 				}
-				else if (((Infragistics.Win.UltraWinToolbars.ToolEventArgs)(e)).Tool.OwnerIsMenu) 
+				else if (e.Tool.OwnerIsMenu) 
 				{
 					isToolOwnedByToolbar = false;
 				}
