@@ -33,21 +33,18 @@ namespace UrlChecker
             XmlDocument XMLdoc = null;
             try
             {
-                string emailReportPath = filepath;
-
                     xsltransform.Load(Application.StartupPath + "\\gettext.xsl");
                     XMLdoc = new XmlDocument();
                     XMLdoc.LoadXml(dsResult.GetXml());                   
                     
 
                     XPathNavigator nav = XMLdoc.CreateNavigator();
-                    DateTime datevalue = DateTime.Now;
                     string filname = "TextReport.txt";
 
 
-                   string financebar = filepath + "\\" + filname;            
+                   string reportPath = filepath + "\\" + filname;            
 
-                   using (FileStream fs = new FileStream(financebar, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                   using (FileStream fs = new FileStream(reportPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
                     {
                         xsltransform.Transform(nav, null, fs);
                         fs.Flush();
@@ -77,7 +74,7 @@ namespace UrlChecker
             try
             {                
                 string filname = "TextReport.txt";
-                string financebar = filepath + "\\" + filname;
+                string reportPath = filepath + "\\" + filname;
                StringBuilder sb = new StringBuilder();               
                 sb.Append("Welmetix.com URL Checker 3.0");
                 sb.Append(System.Environment.NewLine);
@@ -91,9 +88,7 @@ namespace UrlChecker
                 sb.Append(System.Environment.NewLine);
                 sb.Append(System.Environment.NewLine);
 
-                DataTable mainTable = new DataTable();
-                mainTable = urlResultData.Clone();
-                mainTable = urlResultData;
+                DataTable mainTable = urlResultData;
                 foreach (DataRow row in mainTable.Rows)
                 {
                     foreach (DataColumn column in mainTable.Columns)
@@ -106,7 +101,7 @@ namespace UrlChecker
                     sb.Append(System.Environment.NewLine);
                     sb.Append(System.Environment.NewLine);
                 }
-                using (StreamWriter outfile = new StreamWriter(financebar))
+                using (StreamWriter outfile = new StreamWriter(reportPath))
                 {                    
                     outfile.Write(sb.ToString());
                 }
@@ -123,19 +118,17 @@ namespace UrlChecker
         {
             try
             {
-                DateTime datevalue = DateTime.Now;
                 string filname = "XmlReport.xml";
-                string financebar = filepath + "\\" + filname;
-                DataTable mainTable = new DataTable();
-                mainTable = urlResultData;
-                using (FileStream fs = new FileStream(financebar, FileMode.OpenOrCreate))
+                string reportPath = filepath + "\\" + filname;
+                DataTable mainTable = urlResultData;
+                using (FileStream fs = new FileStream(reportPath, FileMode.OpenOrCreate))
                 {
                     StreamWriter hw = new StreamWriter(fs);
                     hw.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                     hw.WriteLine("<Reports>");
                     
                     hw.WriteLine("<URL>" + url + "</URL>");
-                    string starttag;
+                    string columnElement;
                     foreach (DataRow row in mainTable.Rows)
                     {
                         hw.WriteLine("<" + mainTable.TableName + ">");
@@ -143,19 +136,19 @@ namespace UrlChecker
                         {
                             if (column.ColumnName != "USERNAME" && column.ColumnName != "PASSWORD" && column.ColumnName != "DOMAIN" && column.ColumnName != "AUTH")
                             {
-                                starttag = "<" + column.ColumnName + "/>";
+                                columnElement = "<" + column.ColumnName + "/>";
                                 if (row[column].ToString() != "")
                                 {
                                     if (column.ColumnName == "URL")
                                     {
-                                        starttag = "<" + column.ColumnName + "><![CDATA[" + row[column].ToString() + "]]></" + column.ColumnName + ">";
+                                        columnElement = "<" + column.ColumnName + "><![CDATA[" + row[column].ToString() + "]]></" + column.ColumnName + ">";
                                     }
                                     else
                                     {
-                                        starttag = "<" + column.ColumnName + ">" + System.Security.SecurityElement.Escape(row[column].ToString()) + "</" + column.ColumnName + ">";
+                                        columnElement = "<" + column.ColumnName + ">" + System.Security.SecurityElement.Escape(row[column].ToString()) + "</" + column.ColumnName + ">";
                                     }
                                 }
-                                hw.WriteLine(starttag);
+                                hw.WriteLine(columnElement);
                             }
                         }
                         hw.WriteLine("</" + mainTable.TableName + ">");
@@ -191,19 +184,19 @@ namespace UrlChecker
                             string pdfname = "\\PdfReport.pdf";
 
 
-                            string financebar = filepath + pdfname;                            
+                            string reportPath = filepath + pdfname;                            
                           
                             
 
                             Document document = new Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
-                            pdfStream = new FileStream(financebar, FileMode.Create);
+                            pdfStream = new FileStream(reportPath, FileMode.Create);
                             PdfWriter.GetInstance(document, pdfStream);
                             document.AddTitle(title);
                             document.AddSubject("Table of " + title);
                             document.AddCreator("This Application");
                             document.AddAuthor("Me");
                             document.Open();
-                            DataTable mainTable = new DataTable();
+                            DataTable mainTable;
 
                             if (ugResultTeller.DataSource is System.Data.DataTable)
                             {
@@ -259,9 +252,7 @@ namespace UrlChecker
                 sb.Append(System.Environment.NewLine);
                 sb.Append(System.Environment.NewLine);
 
-                DataTable mainTable = new DataTable();
-                mainTable = urlResultData.Clone();
-                mainTable = urlResultData;
+                DataTable mainTable = urlResultData;
                 foreach (DataRow row in mainTable.Rows)
                 {
                     foreach (DataColumn column in mainTable.Columns)
@@ -332,7 +323,7 @@ namespace UrlChecker
                 string xmlreportpath;
                 string textreportpath;
                 string pdfreportpath;
-                string reportformat;
+                string textreport;
                 string XMLreport;
                 string HTMLreport;
                 string pdfreport;
@@ -348,19 +339,19 @@ namespace UrlChecker
                 sendemailreport = nsendemailreport.InnerText;
 
 
-                XmlNode negativereportformat = doc.SelectSingleNode("/Options/emailsavetext");
-                reportformat = negativereportformat.InnerText;
+                XmlNode emailsavetextnode = doc.SelectSingleNode("/Options/emailsavetext");
+                textreport = emailsavetextnode.InnerText;
 
 
-                XmlNode econnectionoffreportformat = doc.SelectSingleNode("/Options/emailsavexml");
-                XMLreport = econnectionoffreportformat.InnerText;
+                XmlNode emailsavexmlnode = doc.SelectSingleNode("/Options/emailsavexml");
+                XMLreport = emailsavexmlnode.InnerText;
 
 
-                XmlNode ereportformat = doc.SelectSingleNode("/Options/emailsavehtml");
-                HTMLreport = ereportformat.InnerText;
+                XmlNode emailsavehtmlnode = doc.SelectSingleNode("/Options/emailsavehtml");
+                HTMLreport = emailsavehtmlnode.InnerText;
 
-                XmlNode connectionoffreportformat = doc.SelectSingleNode("/Options/emailsavepdf");
-                pdfreport = connectionoffreportformat.InnerText;
+                XmlNode emailsavepdfnode = doc.SelectSingleNode("/Options/emailsavepdf");
+                pdfreport = emailsavepdfnode.InnerText;
 
 
                 XmlNode toemailIdnode = doc.SelectSingleNode("/Options/toemailid");
@@ -432,15 +423,15 @@ namespace UrlChecker
 
 
 
-                    int emailcunt = 0;
+                    int emailcount = 0;
                     foreach (string email in personemails)
                     {
-                        if (emailcunt < 5)
+                        if (emailcount < 5)
                         {
                             if (re.IsMatch(email))
                             {
                                 toemails.Add(email);
-                                emailcunt++;
+                                emailcount++;
                             }
                         }
                     }
@@ -475,7 +466,7 @@ namespace UrlChecker
 
                     Attachment attachfile;
 
-                    if (reportformat.ToLower() == "true")
+                    if (textreport.ToLower() == "true")
                     {
                         EmailSaveAsTextFile(loadurlcheckerreportpath);
                         if (System.IO.File.Exists(textreportpath))
@@ -567,15 +558,15 @@ namespace UrlChecker
                 XmlNode nsentemailalerts = doc.SelectSingleNode("/Options/enablealert");
                 sentemailalerts = nsentemailalerts.InnerText;
 
-                XmlNode negativereportformat = doc.SelectSingleNode("/Options/emailsavetext");
-                negativereportformat.InnerText.ToString();
+                XmlNode emailsavetextnode = doc.SelectSingleNode("/Options/emailsavetext");
+                emailsavetextnode.InnerText.ToString();
 
 
-                XmlNode econnectionoffreportformat = doc.SelectSingleNode("/Options/emailsavexml");
-                econnectionoffreportformat.InnerText.ToString();
+                XmlNode emailsavexmlnode = doc.SelectSingleNode("/Options/emailsavexml");
+                emailsavexmlnode.InnerText.ToString();
 
-                XmlNode ereportformat = doc.SelectSingleNode("/Options/emailsavehtml");
-                ereportformat.InnerText.ToString();
+                XmlNode emailsavehtmlnode = doc.SelectSingleNode("/Options/emailsavehtml");
+                emailsavehtmlnode.InnerText.ToString();
 
 
 
@@ -648,15 +639,15 @@ namespace UrlChecker
 
                     string[] personemails = decrypttomailid.Split(';', ',');
 
-                    int emailcunt = 0;
+                    int emailcount = 0;
                     foreach (string email in personemails)
                     {
-                        if (emailcunt < 5)
+                        if (emailcount < 5)
                         {
                             if (re.IsMatch(email))
                             {
                                 toemails.Add(email);
-                                emailcunt++;
+                                emailcount++;
                             }
                         }
                     }
@@ -736,46 +727,32 @@ namespace UrlChecker
         {
             try
             {
-                string loadurlcheckerreportpath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                loadurlcheckerreportpath = loadurlcheckerreportpath + "\\URLChecker Reports\\Error_Log";
+                string errorlogfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                errorlogfolder = errorlogfolder + "\\URLChecker Reports\\Error_Log";
 
                 
-                string yearvalue;
-                string monthvalue;
-                DateTime dateval = DateTime.Today;
-                int getyearval = dateval.Year;
-                yearvalue = getyearval.ToString();
-                DateTime monthval = DateTime.Today;
-                monthvalue = monthval.Month.ToString();
-
                 DateTime datevalue = DateTime.Today;
                  string datestring =  datevalue.ToShortDateString();
 
                  String filedate = datestring.Replace('/', '-');
 
-                 string monthyearfolder = monthvalue + "-" + yearvalue;
+                string logfilepath = errorlogfolder + "\\" + filedate + ".txt";
 
-                string datefolder = filedate;
-
-                string fileTimeDateFolderPath = loadurlcheckerreportpath + "\\" + monthyearfolder;
-                
-                string logjnpath = loadurlcheckerreportpath + "\\" + datefolder + ".txt";
-
-                if (!Directory.Exists(loadurlcheckerreportpath))
+                if (!Directory.Exists(errorlogfolder))
                 {
 
-                    Directory.CreateDirectory(loadurlcheckerreportpath);
+                    Directory.CreateDirectory(errorlogfolder);
                 }
 
-                if (!File.Exists(logjnpath))
+                if (!File.Exists(logfilepath))
                 {
 
-                    File.Create(logjnpath).Close();
+                    File.Create(logfilepath).Close();
                 }
 
-                if (File.Exists(logjnpath))
+                if (File.Exists(logfilepath))
                 {
-                    StreamWriter sw = File.AppendText(logjnpath);
+                    StreamWriter sw = File.AppendText(logfilepath);
                     sw.WriteLine("===============================================");
                     sw.WriteLine("Date and Time : " + System.DateTime.Now.ToString());
                     sw.WriteLine("Description : " + errMessage);
@@ -794,7 +771,6 @@ namespace UrlChecker
         {
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
             Document document = new Document(iTextSharp.text.PageSize.A4, 80, 50, 30, 65);
-            var reportBytes = new StringBuilder(string.Empty);
 
             try
             {
@@ -855,7 +831,7 @@ namespace UrlChecker
                                 document.AddAuthor("Me");
 
                                 document.Open();
-                                DataTable mainTable = new DataTable();
+                                DataTable mainTable;
 
                                 if (ugResultTeller.DataSource is System.Data.DataTable)
                                 {
@@ -898,11 +874,9 @@ namespace UrlChecker
             try
             {
                 
-                DataTable newUrlResultData = new DataTable("Result" + resultTableNumber.ToString());
                 urlResultData.TableName = "Result" + resultTableNumber.ToString();
                 
-                    newUrlResultData = urlResultData.Clone();
-                    newUrlResultData = urlResultData;
+                    DataTable newUrlResultData = urlResultData;
                     newUrlResultData.AcceptChanges();
 
 
@@ -986,8 +960,6 @@ namespace UrlChecker
 
                 if (urlMemoryData.Rows.Count > 0)
                 {
-                    int count = urlMemoryData.Rows.Count;
-
                     // A copy of the rows is walked, so the row added below doesn't break the loop.
                     foreach (DataRow d in urlMemoryData.Select())
                     {

@@ -35,10 +35,10 @@ namespace UrlChecker
 				{
 					string ur = this.ugResultTeller.Selected.Rows[0].GetCellValue(column).ToString();
 
-					Reports r = new Reports(ur, resultset);
-					r.StartPosition = FormStartPosition.CenterScreen;
+					Reports reportForm = new Reports(ur, resultset);
+					reportForm.StartPosition = FormStartPosition.CenterScreen;
 					// Show is non-modal, so several report windows can be open at once.
-					r.Show();
+					reportForm.Show();
 				}
 				catch (Exception ex)
 				{
@@ -291,8 +291,7 @@ namespace UrlChecker
 		{
 			try
 			{
-				DataTable dTable = new DataTable();
-				dTable = urlResultData;
+				DataTable dTable = urlResultData;
 				SaveFileDialog SaveXml = new SaveFileDialog();
 				SaveXml.Title = "Save XML File As...";
 				SaveXml.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\URLChecker Reports";
@@ -426,9 +425,7 @@ namespace UrlChecker
 				StrBuilder.Append(System.Environment.NewLine);
 				StrBuilder.Append(System.Environment.NewLine);
 
-				DataTable dTable = new DataTable();
-				dTable = urlResultData.Clone();
-				dTable = urlResultData;
+				DataTable dTable = urlResultData;
 				foreach (DataRow dRow in dTable.Rows)
 				{
 					foreach (DataColumn colmn in dTable.Columns)
@@ -514,51 +511,51 @@ namespace UrlChecker
 					// become underscores, because neither may appear in a Windows folder or file
 					// name. A time of 14:05:09 becomes "14_05_09" followed by the AM/PM
 					// designator.
-					string dd = Convert.ToString(saveDate.ToShortDateString());
-					dd = dd.Replace("/", "-");
-					string rep = saveDate.ToString("HH:mm:ss tt");
-					rep = rep.Replace(":", "_");
+					string dateName = saveDate.ToShortDateString();
+					dateName = dateName.Replace("/", "-");
+					string timeName = saveDate.ToString("HH:mm:ss tt");
+					timeName = timeName.Replace(":", "_");
 					// There is one folder per day. Every format saved in one run shares the same
 					// time-based name and differs only by extension.
-					string ddd = strLogsLocation + @"\" + dd;
+					string dayFolder = strLogsLocation + @"\" + dateName;
 
 
 					// free space check; <logspace> in Options.xml holds the minimum free space in MB
-					string ss = Path.GetPathRoot(strLogsLocation);
+					string driveRoot = Path.GetPathRoot(strLogsLocation);
 
-					DriveInfo dd1 = new DriveInfo(ss);
-					long aa;
-					aa = dd1.AvailableFreeSpace;
+					DriveInfo drive = new DriveInfo(driveRoot);
+					long freeBytes;
+					freeBytes = drive.AvailableFreeSpace;
 
 					// Bytes to megabytes: 5,368,709,120 bytes / 1024 / 1024 = 5120 MB. The check
 					// is strict, so free space exactly equal to logspace counts as too little.
-					double availfree = (aa / 1024f) / 1024f;
+					double availfree = (freeBytes / 1024f) / 1024f;
 
 					if (availfree > logspace)
 					{
-						if (!Directory.Exists(ddd))
+						if (!Directory.Exists(dayFolder))
 						{
-							Directory.CreateDirectory(ddd);
+							Directory.CreateDirectory(dayFolder);
 						}
 
 						// Each AutoSave method catches its own exceptions, so one failed format
 						// does not stop the others.
 						if (strText.ToLower() == "true")
 						{
-							AutoSaveAsTextFile(ddd, rep);
+							AutoSaveAsTextFile(dayFolder, timeName);
 						}
 						if (strHTML.ToLower() == "true")
 						{
-							AutoSaveAsHTML(ddd, rep);
+							AutoSaveAsHTML(dayFolder, timeName);
 						}
 						if (strXML.ToLower() == "true")
 						{
-							AutoSaveAsXML(ddd, rep);
+							AutoSaveAsXML(dayFolder, timeName);
 						}
 
 						if (strPDF.ToLower() == "true")
 						{
-							AutoSaveAsPDF(ddd, rep);
+							AutoSaveAsPDF(dayFolder, timeName);
 						}
 
 					}
@@ -690,8 +687,7 @@ namespace UrlChecker
 			try
 			{
 				string saveXMLFilePath = filepath + @"\" + time + ".xml";
-				DataTable dTable = new DataTable();
-				dTable = urlResultData;
+				DataTable dTable = urlResultData;
 
 				using (FileStream FileStr = new FileStream(saveXMLFilePath, FileMode.OpenOrCreate))
 				{
@@ -786,9 +782,7 @@ namespace UrlChecker
 				StrBuilder.Append(System.Environment.NewLine);
 				StrBuilder.Append(System.Environment.NewLine);
 
-				DataTable dTable = new DataTable();
-				dTable = urlResultData.Clone();
-				dTable = urlResultData;
+				DataTable dTable = urlResultData;
 				foreach (DataRow dRow in dTable.Rows)
 				{
 					foreach (DataColumn colmn in dTable.Columns)
@@ -838,11 +832,11 @@ namespace UrlChecker
 					{
 						key.Close();
 						string strTitle = "PDF Report";
-						string filepath1 = filepath + @"\" + time + ".pdf";
+						string pdfFilePath = filepath + @"\" + time + ".pdf";
 						// Create a document.
 						iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10, 10, 10, 10);
 						// Direct the document through a stream to a file.
-						pdfStream = new FileStream(filepath1, FileMode.Create);
+						pdfStream = new FileStream(pdfFilePath, FileMode.Create);
 						iTextSharp.text.pdf.PdfWriter.GetInstance(document, pdfStream);
 						// Add some meta information to the document.
 						document.AddTitle(strTitle);
@@ -853,7 +847,7 @@ namespace UrlChecker
 						document.Open();
 
 						//Create pages for the PDF document
-						DataTable dt = new DataTable();
+						DataTable dt;
 						// The grid may be bound to a DataTable or a DataSet. With a DataSet only
 						// its first table is printed, and any other source type throws and is
 						// logged.
@@ -865,7 +859,7 @@ namespace UrlChecker
 						// Close finishes the PDF; the finally below closes the file stream the writer
 						// was given, also when building the pages throws.
 						document.Close();
-						WriteToActivityConsole("Save Report", "Saved PDF report in - " + filepath1);
+						WriteToActivityConsole("Save Report", "Saved PDF report in - " + pdfFilePath);
 					}
 					else
 					{
@@ -945,8 +939,8 @@ namespace UrlChecker
 					// The name is fixed, so each e-mail report replaces the previous one.
 					// FileShare.None keeps other processes from opening the file while it is
 					// written.
-					string saveHTMLTime = "HtmlReport.html";
-					string saveHTMLFilePath = filepath + @"\" + saveHTMLTime;
+					string saveHTMLFileName = "HtmlReport.html";
+					string saveHTMLFilePath = filepath + @"\" + saveHTMLFileName;
 					xslt.Load(Application.StartupPath + @"\" + "genEmailHTMLReport.xsl");
 					xmlDoc = new XmlDocument();
 					xmlDoc.LoadXml(dsResult.GetXml());
@@ -989,8 +983,8 @@ namespace UrlChecker
 				// With no result rows, nothing is written and a save-failed message is shown.
 				if (urlResultData.Rows.Count > 0)
 				{
-					string saveXMLTime = "XmlReport.xml";
-					string saveXMLFilePath = filepath + @"\" + saveXMLTime;
+					string saveXMLFileName = "XmlReport.xml";
+					string saveXMLFilePath = filepath + @"\" + saveXMLFileName;
 					if (File.Exists(saveXMLFilePath))
 					{
 						File.Delete(saveXMLFilePath);
