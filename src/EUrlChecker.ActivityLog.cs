@@ -42,8 +42,8 @@ namespace UrlChecker
         {
             try
             {
-                string s = @"\Welmetix.com\URLChecker 3.0\v3.0\";
-                string path = Environment.GetEnvironmentVariable("appdata") + s + "Options.xml";
+                string appPath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
+                string path = Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);
@@ -51,10 +51,10 @@ namespace UrlChecker
                 XmlNode node = doc.SelectSingleNode("/Options/authenticate");
                 enableauth = Convert.ToBoolean(node.InnerText);
                 XmlNode nodemp = doc.SelectSingleNode("/Options/mpassword");
-                string s1 = nodemp.InnerText;
-                if (!string.IsNullOrEmpty(s1))
+                string encodedPassword = nodemp.InnerText;
+                if (!string.IsNullOrEmpty(encodedPassword))
                 {
-                    byte[] b = Convert.FromBase64String(s1);
+                    byte[] b = Convert.FromBase64String(encodedPassword);
                     mpassword = System.Text.Encoding.ASCII.GetString(b);
                 }
             }
@@ -147,12 +147,12 @@ namespace UrlChecker
         {
             try
             {
-                string strFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
-                string ActivityConsole = strFile + "//Activity.txt";
+                string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
+                string ActivityConsole = strFolder + "//Activity.txt";
 
-                if (!Directory.Exists(strFile))
+                if (!Directory.Exists(strFolder))
                 {
-                    Directory.CreateDirectory(strFile);
+                    Directory.CreateDirectory(strFolder);
                 }
 
                 if (!File.Exists(ActivityConsole))
@@ -164,8 +164,7 @@ namespace UrlChecker
                 if (File.Exists(ActivityConsole))
                 {
                     FileInfo fi = new FileInfo(ActivityConsole);
-                    long k = fi.Length;
-                    if (k > 614400 && clear == false)
+                    if (fi.Length > 614400 && clear == false)
                     {
                         clear = true;
                         ClearActivityfile(ActivityConsole);
@@ -234,12 +233,12 @@ namespace UrlChecker
                 string strevent = input[0].ToString();
                 string strdesc = input[1].ToString();
 
-                string strFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
-                string ActivityConsole = strFile + "//Activity.txt";
+                string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
+                string ActivityConsole = strFolder + "//Activity.txt";
 
-                if (!Directory.Exists(strFile))
+                if (!Directory.Exists(strFolder))
                 {
-                    Directory.CreateDirectory(strFile);
+                    Directory.CreateDirectory(strFolder);
                 }
 
                 if (!File.Exists(ActivityConsole))
@@ -251,8 +250,7 @@ namespace UrlChecker
                 if (File.Exists(ActivityConsole))
                 {
                     FileInfo fi = new FileInfo(ActivityConsole);
-                    long k = fi.Length;
-                    if (k > 614400 && clear == false)
+                    if (fi.Length > 614400 && clear == false)
                     {
                         clear = true;
                         ClearActivityfile(ActivityConsole);
@@ -304,7 +302,6 @@ namespace UrlChecker
 
                 StreamReader reader = new StreamReader(filepath);
                 ArrayList arrLines = new ArrayList();
-                int curLine = 0;
 
                 //Read lines until one reaches desired line number to delete
                 String currentLine = "";
@@ -313,7 +310,6 @@ namespace UrlChecker
                     linecount++;
                     if (linecount >= toDelete)
                     {
-                        curLine++;
                         arrLines.Add(currentLine);
                     }
                 }

@@ -345,20 +345,20 @@ namespace UrlChecker
            
             // We Create A New Paragraph
             Paragraph paragraph1 = new Paragraph("Welmetix.com - URL Checker 3.0", FontFactory.GetFont("Helvetica", 20));
-            paragraph1.Alignment = 1;
+            paragraph1.Alignment = Element.ALIGN_CENTER;
 
             document.Add(paragraph1);
             document.Add(FormatPhrase(""));
             document.Add(FormatHeaderPhrase("Report generated on:" + DateTime.Now.ToString()));
-            PdfPTable httpPing = new PdfPTable(table.Columns.Count);
+            PdfPTable reportTable = new PdfPTable(table.Columns.Count);
 
-            httpPing.DefaultCell.Padding = 3;
-            httpPing.WidthPercentage = 100;
-            httpPing.DefaultCell.BorderWidth = 1;
-            httpPing.DefaultCell.HorizontalAlignment = 1; //1-center
-            foreach (DataColumn samcolumn in table.Columns)
+            reportTable.DefaultCell.Padding = 3;
+            reportTable.WidthPercentage = 100;
+            reportTable.DefaultCell.BorderWidth = 1;
+            reportTable.DefaultCell.HorizontalAlignment = Element.ALIGN_CENTER;
+            foreach (DataColumn column in table.Columns)
             {
-                httpPing.AddCell(samcolumn.ColumnName);
+                reportTable.AddCell(column.ColumnName);
             }
 
             // SetWidths requires one width per column, so the table must have exactly five
@@ -366,17 +366,15 @@ namespace UrlChecker
             // page width.
             float[] widths = new float[] { 5f, 50f, 10f, 15f, 20f };
             {
-                httpPing.SetWidths(widths);
+                reportTable.SetWidths(widths);
 
                 // The first row, holding the column names, is repeated at the top of every page
                 // the table spans.
-                httpPing.HeaderRows = 1;
-                httpPing.DefaultCell.BorderWidth = 1;
-                int i = 0;
+                reportTable.HeaderRows = 1;
+                reportTable.DefaultCell.BorderWidth = 1;
 
                 foreach (DataRow row in table.Rows)
                 {
-                    i++;
                     foreach (object cell in row.ItemArray)
                     {
                         // DBNull cells print as "", so empty values and the placeholder both
@@ -386,13 +384,13 @@ namespace UrlChecker
 				            // DefaultCell is shared by every added cell, so the border must be set
 				            // again for each cell; otherwise a blank cell would leave the
 				            // following cells borderless.
-				            httpPing.DefaultCell.BorderWidth = 0;
-				            httpPing.AddCell(FormatPhrase(string.Empty));
+				            reportTable.DefaultCell.BorderWidth = 0;
+				            reportTable.AddCell(FormatPhrase(string.Empty));
 				        }
 				        else
 				        {
-				            httpPing.DefaultCell.BorderWidth = 1;
-                            httpPing.AddCell(FormatPhrase(cell.ToString()));
+				            reportTable.DefaultCell.BorderWidth = 1;
+                            reportTable.AddCell(FormatPhrase(cell.ToString()));
 				        }
 
                     }
@@ -401,7 +399,7 @@ namespace UrlChecker
 
 
 
-                document.Add(httpPing);
+                document.Add(reportTable);
             }
         }
 
@@ -468,7 +466,7 @@ namespace UrlChecker
                     // logged, and no mail is sent.
                     byte[] encodedDataAsBytes = System.Convert.FromBase64String(password);
 
-                    string returnValue =
+                    string decodedPassword =
                       System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
 
                     byte[] encodedDataAsByte = System.Convert.FromBase64String(toid);
@@ -598,7 +596,7 @@ namespace UrlChecker
                                 Port = 587,
                                 EnableSsl = true,
                                 UseDefaultCredentials = false,
-                                Credentials = new NetworkCredential(fromid, returnValue)
+                                Credentials = new NetworkCredential(fromid, decodedPassword)
                             };
                      smtpClient.Send(msg);
                      // Attachments hold the report files open, so they are released before the
@@ -905,7 +903,7 @@ namespace UrlChecker
             if (checkauth==true)
             {
                 ultraExpandableGroupBox3.HeaderAppearance.ImageBackground = UrlCheckerResources.mainbarafter1;
-                // The grid must have at least nine columns. Column 5 is the tracking column read
+                // The grid must have at least nine columns. Column 5 is the user name column read
                 // by Add_Editcredentials, and it is shown only while authentication is on.
                 ugResultTeller.DisplayLayout.Bands[0].Columns[5].Hidden = false;
                 ugResultTeller.DisplayLayout.Bands[0].Columns[0].Width = 45;
@@ -956,25 +954,25 @@ namespace UrlChecker
                    {
                        UltraGridColumn slno = ugResultTeller.DisplayLayout.Bands[0].Columns[0];
                        UltraGridColumn url = ugResultTeller.DisplayLayout.Bands[0].Columns[1];
-                       UltraGridColumn track = ugResultTeller.DisplayLayout.Bands[0].Columns[5];
-                       UltraGridColumn uname = ugResultTeller.DisplayLayout.Bands[0].Columns[6];
-                       UltraGridColumn pass = ugResultTeller.DisplayLayout.Bands[0].Columns[7];
-                       UltraGridColumn con2red = ugResultTeller.DisplayLayout.Bands[0].Columns[8];
+                       UltraGridColumn username = ugResultTeller.DisplayLayout.Bands[0].Columns[5];
+                       UltraGridColumn password = ugResultTeller.DisplayLayout.Bands[0].Columns[6];
+                       UltraGridColumn domainname = ugResultTeller.DisplayLayout.Bands[0].Columns[7];
+                       UltraGridColumn authscheme = ugResultTeller.DisplayLayout.Bands[0].Columns[8];
                        try
                        {
                            // The row number in column 0 must parse as an integer. Any failure in
                            // this block is logged, and no dialog opens.
                            int rowi = Convert.ToInt32(ugResultTeller.Selected.Rows[0].GetCellValue(slno).ToString());
                            string url1 = (ugResultTeller.Selected.Rows[0].GetCellValue(url)).ToString();
-                           string track1 = (ugResultTeller.Selected.Rows[0].GetCellValue(track)).ToString();
-                           string uname1 = (ugResultTeller.Selected.Rows[0].GetCellValue(uname)).ToString();
-                           string pass1 = (ugResultTeller.Selected.Rows[0].GetCellValue(pass)).ToString();
-                           string con2red1 = (ugResultTeller.Selected.Rows[0].GetCellValue(con2red)).ToString();
+                           string username1 = (ugResultTeller.Selected.Rows[0].GetCellValue(username)).ToString();
+                           string password1 = (ugResultTeller.Selected.Rows[0].GetCellValue(password)).ToString();
+                           string domainname1 = (ugResultTeller.Selected.Rows[0].GetCellValue(domainname)).ToString();
+                           string authscheme1 = (ugResultTeller.Selected.Rows[0].GetCellValue(authscheme)).ToString();
 
-                           // If any of tracking, user name or password is empty, the dialog opens
+                           // If any of user name, password or domain is empty, the dialog opens
                            // with every credential field blank, so a stored column-8 value is not
                            // passed on.
-                           if (string.IsNullOrEmpty(track1) || string.IsNullOrEmpty(uname1) || string.IsNullOrEmpty(pass1))
+                           if (string.IsNullOrEmpty(username1) || string.IsNullOrEmpty(password1) || string.IsNullOrEmpty(domainname1))
                            {
                                AddCredentials addform = new AddCredentials(rowi, url1, "", "", "", "");
                                addform.ShowDialog(this);
@@ -984,7 +982,7 @@ namespace UrlChecker
                            }
                            else
                            {
-                               AddCredentials addform = new AddCredentials(rowi, url1,track1,uname1,pass1,con2red1);
+                               AddCredentials addform = new AddCredentials(rowi, url1,username1,password1,domainname1,authscheme1);
                                addform.ShowDialog(this);
                                addform.Dispose();
                                addform = null;

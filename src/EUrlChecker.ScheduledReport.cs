@@ -119,10 +119,10 @@ namespace UrlChecker
         {
             try
             {
-                string[] temp = { url, statuscode, strStatusString, time, msg };
+                string[] alertArgs = { url, statuscode, strStatusString, time, msg };
                 lock (urlMemoryData)
                 {
-                    Sendalertmail_DoWork(null, new System.ComponentModel.DoWorkEventArgs(temp));
+                    Sendalertmail_DoWork(null, new System.ComponentModel.DoWorkEventArgs(alertArgs));
                 }
             }
             catch (System.Exception ex)
@@ -149,7 +149,6 @@ namespace UrlChecker
             try
             {
                 List<int> rows = new List<int>();
-                int rcount = urlMemoryData.Rows.Count;
                 if (urlMemoryData.Rows.Count > 0)
                 {
                     foreach (System.Data.DataRow drow in urlMemoryData.Rows)
@@ -191,7 +190,6 @@ namespace UrlChecker
             try
             {
                 List<int> rows = new List<int>();
-                int rcount = urlMemoryData.Rows.Count;
                 if (urlMemoryData.Rows.Count > 0)
                 {
                     for (int urldatarow = 0; urldatarow < urlMemoryData.Rows.Count; urldatarow++)
@@ -662,7 +660,6 @@ namespace UrlChecker
             try
             {
                 string path = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\URLChecker Reports";
-                string file = path + @"\LoadedURLs.txt";
                 // The folder under My Documents is created before its path is passed on. Errors
                 // are only logged, so closing always goes ahead.
                 if (!Directory.Exists(path))
@@ -721,8 +718,8 @@ namespace UrlChecker
                 // Options.xml is read from the roaming application data folder. If the file or any
                 // of the five option nodes is missing, the code throws and the catch below drops
                 // the whole run without a report.
-                string temp = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                string File = Environment.GetEnvironmentVariable("appdata") + temp + "Options.xml";
+                string appPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                string File = Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
                 XmlDocument xmldocname = new XmlDocument();
                 xmldocname.Load(File);
                 XmlNode xmlNodeereport = xmldocname.SelectSingleNode("/Options/ereport");
@@ -731,19 +728,19 @@ namespace UrlChecker
                 every = xmlNodeEvery.InnerText;
                 XmlNode xmlNodeHour = xmldocname.SelectSingleNode("/Options/hour");
                 time = xmlNodeHour.InnerText;
-                XmlNode xmlSaveLogsForDays = xmldocname.SelectSingleNode("/Options/saveLogslocation");
-                logsavepath = xmlSaveLogsForDays.InnerText;
+                XmlNode xmlNodeSaveLogsLocation = xmldocname.SelectSingleNode("/Options/saveLogslocation");
+                logsavepath = xmlNodeSaveLogsLocation.InnerText;
                 XmlNode xmlNodeTime = xmldocname.SelectSingleNode("/Options/TimeInterval");
                 checkinterval = xmlNodeTime.InnerText;
 
 
                 if (ereport.ToLower() == "configure" && every.ToLower() == "hour")
                 {
-                    int hour = Convert.ToInt32(time) * 60;
+                    int minutes = Convert.ToInt32(time) * 60;
                     // sendcount caps how many log rows each URL adds, one per check in the period.
                     // With hour "2" and TimeInterval "15", 120 / 15 gives 8.
-                    sendcount = hour / Convert.ToInt32(checkinterval);
-                    DateTime emailsendtime = starttime.AddMinutes(Convert.ToDouble(hour));
+                    sendcount = minutes / Convert.ToInt32(checkinterval);
+                    DateTime emailsendtime = starttime.AddMinutes(Convert.ToDouble(minutes));
                     string newsendtime = emailsendtime.ToString("dd-MM-yyyy HH:mm");
                     // Both times are formatted to the minute, so a match needs a tick inside that
                     // exact minute. The timer runs every 60 seconds to make that possible.
@@ -921,7 +918,6 @@ namespace UrlChecker
             {
                 if (Directory.Exists(logsavepath))
                 {
-                    DirectoryInfo di = new DirectoryInfo(logsavepath);
                     string set = "";
                     // Subfolders are searched too, and the list is reversed before reading.
                     string[] rfiles = Directory.GetFiles(logsavepath, "*.txt", SearchOption.AllDirectories);
@@ -949,11 +945,11 @@ namespace UrlChecker
                                         // that contains this one also counts.
                                         if (line.Contains(url))
                                         {
-                                            string[] temp = { "***" };
+                                            string[] separators = { "***" };
                                             // Fields are separated by "***": index 1 is the URL, 2
                                             // the status, 3 the comments and 4 the last run time.
                                             // A line with fewer than five fields is passed over.
-                                            string[] arr = line.Split(temp, StringSplitOptions.RemoveEmptyEntries);
+                                            string[] arr = line.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                                             if (arr.Length > 4 && arr[2].ToString() != "" && arr[3].ToString() != "" && arr[4].ToString() != "")
                                             {
                                                 // Report rows for one URL are numbered from 1,
