@@ -329,9 +329,9 @@ namespace UrlChecker
                 string pdfreport;
                 string sendemailreport;
 
-                string myProfilePath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                string appPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
 
-                string filename = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "Options.xml";
+                string filename = System.Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
                 XmlDocument doc = new XmlDocument();
                 doc.Load(filename);
                 //// sendemailreport
@@ -389,7 +389,7 @@ namespace UrlChecker
 
 
                     decryptfrommailid = decryptfrommailid + "@" + smtp;
-                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "EmailSettings.xml";
+                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + appPath + "EmailSettings.xml";
 
                     XmlDocument emailsettingfiledoc = new XmlDocument();
                     emailsettingfiledoc.Load(emailsettingfilepath);
@@ -550,9 +550,9 @@ namespace UrlChecker
                 string smtp;
                 string sentemailalerts;
                 
-                string myProfilePath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                string appPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
 
-                string filename = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "Options.xml";
+                string filename = System.Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
                 XmlDocument doc = new XmlDocument();
                 doc.Load(filename);
                 XmlNode nsentemailalerts = doc.SelectSingleNode("/Options/enablealert");
@@ -605,7 +605,7 @@ namespace UrlChecker
                     decryptfrommailid = decryptfrommailid + "@" + smtp;
 
 
-                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + myProfilePath + "EmailSettings.xml";
+                    string emailsettingfilepath = System.Environment.GetEnvironmentVariable("appdata") + appPath + "EmailSettings.xml";
 
                     XmlDocument emailsettingfiledoc = new XmlDocument();
                     emailsettingfiledoc.Load(emailsettingfilepath);

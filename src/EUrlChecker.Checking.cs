@@ -140,8 +140,8 @@ namespace UrlChecker
                         string ereport = "";
                         try
                         {
-                            string appDataPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                            string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appDataPath + "Options.xml";
+                            string appPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                            string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
                             XmlDocument xml = new XmlDocument();
                             // A null resolver stops the document from fetching external DTDs or
                             // entities.
@@ -1041,8 +1041,8 @@ namespace UrlChecker
             {
                 if (userthread != "" && userthread.ToLower() == "false")
                 {
-                    string appDataPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
-                    string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appDataPath + "Options.xml";
+                    string appPath = "\\Welmetix.com\\URLChecker 3.0\\v3.0\\";
+                    string optionsPath = System.Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
                     XmlDocument xml = new XmlDocument();
                     xml.XmlResolver = null;
                     xml.Load(optionsPath);

@@ -124,8 +124,8 @@ namespace UrlChecker
 				String strReportSavePath;
 				string strSavePath;
 				String strSaveName;
-				string appdatapath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
-				string filepath = Environment.GetEnvironmentVariable("appdata") + appdatapath + "Options.xml";
+				string appPath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
+				string filepath = Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
 
 				XmlDocument xdoc = new XmlDocument();
 				// With no resolver, external DTDs and entities referenced by the options file are
@@ -472,8 +472,8 @@ namespace UrlChecker
 			try
 			{
 
-				string appdatapath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
-				string filepath = Environment.GetEnvironmentVariable("appdata") + appdatapath + "Options.xml";
+				string appPath = @"\Welmetix.com\URLChecker 3.0\v3.0\";
+				string filepath = Environment.GetEnvironmentVariable("appdata") + appPath + "Options.xml";
 
 				XmlDocument xdoc = new XmlDocument();
 				xdoc.XmlResolver = null;
